@@ -8,7 +8,6 @@ using System.Timers;
 using System.Threading;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms.DataVisualization.Charting;
-using FT2XXNet;
 namespace PT32USB
 {
     public partial class Form1 : Form
@@ -197,17 +196,17 @@ namespace PT32USB
                             if ((inBuffer[5] & 0x40) == 0x40)
                                 requiValue *= -1;
 
-                            // Bit 0x40 of byte 7 means an action is active. The constants are then
-                            // read again so Tprogram can build the message text for it.
+                            // Bit 0x40 of byte 7 means an action is active. The TK constant is then
+                            // read again: N shows the heating icon, anything else the cooling one.
                             if ((inBuffer[7] & 0x40 & 0xff) == 0x40)
                             {
                                 // Reading constants here happens in the middle of this exchange,
                                 // so it adds extra traffic on the same link before the next
                                 // command.
-                                string[] tconstants = this.read_constants(new StringBuilder(), usbInstall, 84, 75);
+                                byte inBytel = this.read_constants(new StringBuilder(), usbInstall, 84, 75);
                                 this.Invoke(new MethodInvoker(delegate ()
                                 {
-                                    this.actionText.Text = Tprogram.getActionMessage(tconstants, nowValue);
+                                    new HeatingIconUpdate { owner = ui, inBytel = inBytel }.ShowAction();
                                     this.actionBox.Visible = true;
                                 }));
                             }
@@ -221,16 +220,15 @@ namespace PT32USB
                             // display shows the set-point whenever the device reports one.
                             if (requiValue != 0)
                                 nowValue = requiValue;
-                            // The valve position is sent in half-percent units. Example: 150 gives
-                            // 75%.
+                            // The required temperature is sent in half degrees. Example: 45 gives
+                            // 22.5.
                             double poz = Convert.ToDouble(inBuffer[6]);
                             poz /= 2;
 
                             this.Invoke(new MethodInvoker(delegate ()
                             {
-                                this.connectStatus.Image = Properties.Resources.greenConnect;
-                                actualValue.Text = nowValue.ToString("F1") + "°";
-                                position.Text = poz.ToString("F0") + "%";
+                                this.connectBox.Image = Properties.Resources.Connected;
+                                new TemperatureLabelUpdate { owner = ui, act = nowValue, poz = poz }.ShowTemperatures();
                             }));
                         }
                     }
@@ -311,11 +309,11 @@ namespace PT32USB
                         myDevice.Read(inBuffer, nBytes, ref nBytes);
                         System.Threading.Thread.Sleep(5000);
                         // Password frame: byte 0 is the command and bytes 1-6 hold up to six
-                        // password characters, with the rest left 0. A password longer than six
-                        // characters overruns into the trailer bytes and then throws at index 11.
+                        // password characters, with the rest left 0. Only the first six characters
+                        // of a longer password are sent.
                         buffer = new byte[11] { 16, 0, 0, 0, 0, 0, 0, 0xFD, 0xFE, 13, 10 };
                         string xx = konstantyControl.newComPass;
-                        for (int i = 0; i < xx.Length; i++)
+                        for (int i = 0; i < xx.Length && i < 6; i++)
                         {
                             buffer[i + 1] = Convert.ToByte(xx[i]);
                         }
@@ -400,7 +398,7 @@ namespace PT32USB
                     // shows everything gathered on this run.
                     this.Invoke(new MethodInvoker(delegate ()
                     {
-                        deviceInfo.connectL = connectL;
+                        new ConnectionLabelUpdate { owner = ui, connectL = connectL }.ShowConnection();
                     }));
                     Thread.Sleep(100);
                     // This command's reply is read only to drain the queue before the clock frame.
@@ -477,7 +475,8 @@ namespace PT32USB
                         string verze = inBuffer[2].ToString("X") + inBuffer[3].ToString("X") + inBuffer[4].ToString("X") + inBuffer[5].ToString("X");
                         this.Invoke(new MethodInvoker(delegate ()
                         {
-                            versionLabel.Text = "FW: " + verze;
+                            firmwareLabel.Text = "FW: " + verze;
+                            firmwareLabel.Visible = true;
                             konstantyControl.labelControl82.Text = verze;
                             konstanty.version = verze;
                         }));
@@ -536,10 +535,10 @@ namespace PT32USB
 
                             if ((inBuffer[7] & 0x40 & 0xff) == 0x40)
                             {
-                                string[] tconstants = this.read_constants(new StringBuilder(), usbInstall, 84, 75);
+                                byte inBytel = this.read_constants(new StringBuilder(), usbInstall, 84, 75);
                                 this.Invoke(new MethodInvoker(delegate ()
                                 {
-                                    this.actionText.Text = Tprogram.getActionMessage(tconstants, nowValue);
+                                    new HeatingIconUpdate { owner = ui, inBytel = inBytel }.ShowAction();
                                     this.actionBox.Visible = true;
                                 }));
                             }
@@ -556,9 +555,8 @@ namespace PT32USB
 
                             this.Invoke(new MethodInvoker(delegate ()
                             {
-                                this.connectStatus.Image = Properties.Resources.greenConnect;
-                                actualValue.Text = nowValue.ToString("F1") + "°";
-                                position.Text = poz.ToString("F0") + "%";
+                                this.connectBox.Image = Properties.Resources.Connected;
+                                new TemperatureLabelUpdate { owner = ui, act = nowValue, poz = poz }.ShowTemperatures();
                             }));
                         }
                     }
@@ -630,7 +628,7 @@ namespace PT32USB
                         // layout as the 11-byte version above.
                         outBuffer = new byte[7] { 16, 0, 0, 0, 0, 0, 0 };
                         string xx = konstantyControl.newComPass;
-                        for (int i = 0; i < xx.Length; i++)
+                        for (int i = 0; i < xx.Length && i < 6; i++)
                         {
                             outBuffer[i + 1] = Convert.ToByte(xx[i]);
                         }
@@ -729,7 +727,7 @@ namespace PT32USB
                     }
                     this.Invoke(new MethodInvoker(delegate ()
                     {
-                        deviceInfo.connectL = connectL;
+                        new ConnectionLabelUpdate { owner = ui, connectL = connectL }.ShowConnection();
                     }));
                 }
                 // Wi-Fi read-back. It runs after either USB branch and reads the mode, DHCP, the
@@ -1129,12 +1127,12 @@ namespace PT32USB
                         }
                         Thread.Sleep(100);
                         // Marks everything as loaded and flags the constants view as changed, so
-                        // WiFi_Re_Set refreshes the controls from konstanty.
+                        // WiFiConfigReSet refreshes the controls from konstanty.
                         this.all_loaded = true;
                         this.konstantyControl.zmena = true;
                         this.Invoke(new MethodInvoker(delegate ()
                         {
-                            konstantyControl.WiFi_Re_Set();
+                            konstantyControl.wifiConfig.WiFiConfigReSet();
                             portBox.Text = konstanty.port.ToString();
                         }));
                         //end nastaveni wifi READ
@@ -1212,7 +1210,7 @@ namespace PT32USB
                                 this.zle_heslo = true;
                                 this.Invoke(new MethodInvoker(delegate ()
                                 {
-                                    this.deviceControl3.loadSetting();
+                                    this.konstantyControl.KonstantyReSet();
                                 }));
                                 this.thAllWriteStarted = false;
                                 // Aborting the current thread raises ThreadAbortException here. It
@@ -1236,7 +1234,7 @@ namespace PT32USB
                             // turns red and the cycle stops.
                             this.Invoke(new MethodInvoker(delegate ()
                             {
-                                this.connectStatus.Image = Properties.Resources.redConnect;
+                                this.connectBox.Image = Properties.Resources.Disconnected;
                             }));
                             this.thAllWriteStarted = false;
                             this.thAllWrite.Abort();
@@ -1303,10 +1301,10 @@ namespace PT32USB
 
                                         if ((inBuffer[7] & 0x40 & 0xff) == 0x40)
                                         {
-                                            string[] tconstants = this.read_constants(new StringBuilder(), usbInstall, 84, 75);
+                                            byte inBytel = this.read_constants(new StringBuilder(), usbInstall, 84, 75);
                                             this.Invoke(new MethodInvoker(delegate ()
                                             {
-                                                this.actionText.Text = Tprogram.getActionMessage(tconstants, aktualniTep);
+                                                new HeatingIconUpdate { owner = ui, inBytel = inBytel }.ShowAction();
                                                 this.actionBox.Visible = true;
                                             }));
                                         }
@@ -1323,9 +1321,8 @@ namespace PT32USB
 
                                         this.Invoke(new MethodInvoker(delegate ()
                                         {
-                                            this.connectStatus.Image = Properties.Resources.greenConnect;
-                                            actualValue.Text = aktualniTep.ToString("F1") + "°";
-                                            position.Text = poz.ToString("F0") + "%";
+                                            this.connectBox.Image = Properties.Resources.LanConnected;
+                                            new TemperatureLabelUpdate { owner = ui, act = aktualniTep, poz = poz }.ShowTemperatures();
                                         }));
                                     }
                                 }
@@ -1371,7 +1368,7 @@ namespace PT32USB
                                 // On LAN, connectL is published only when the memory query ran.
                                 this.Invoke(new MethodInvoker(delegate ()
                                 {
-                                    deviceInfo.connectL = connectL;
+                                    new ConnectionLabelUpdate { owner = ui, connectL = connectL }.ShowConnection();
                                 }));
 
                                 System.Threading.Thread.Sleep(100);
@@ -1451,7 +1448,7 @@ namespace PT32USB
                                     this.zle_heslo = true;
                                     this.Invoke(new MethodInvoker(delegate ()
                                     {
-                                        this.deviceControl3.loadSetting();
+                                        this.konstantyControl.KonstantyReSet();
                                     }));
                                     this.thAllWriteStarted = false;
                                     this.thAllWrite.Abort();
@@ -1471,7 +1468,7 @@ namespace PT32USB
                                 this.send_password = true;
                                 this.Invoke(new MethodInvoker(delegate ()
                                 {
-                                    this.connectStatus.Image = Properties.Resources.redConnect;
+                                    this.connectBox.Image = Properties.Resources.Disconnected;
                                 }));
                                 this.thAllWriteStarted = false;
                                 this.thAllWrite.Abort();
@@ -1501,7 +1498,8 @@ namespace PT32USB
                                 string verze = inBuffer[2].ToString("X") + inBuffer[3].ToString("X") + inBuffer[4].ToString("X") + inBuffer[5].ToString("X");
                                 this.Invoke(new MethodInvoker(delegate ()
                                 {
-                                    this.versionLabel.Text = "FW: " + verze;
+                                    this.firmwareLabel.Text = "FW: " + verze;
+                                    this.firmwareLabel.Visible = true;
                                     this.konstantyControl.labelControl82.Text = verze;
                                     konstanty.version = verze;
                                 }));
@@ -1548,10 +1546,10 @@ namespace PT32USB
 
                                 if ((inBuffer[7] & 0x40 & 0xff) == 0x40)
                                 {
-                                    string[] tconstants = this.read_constants(new StringBuilder(), usbInstall, 84, 75);
+                                    byte inBytel = this.read_constants(new StringBuilder(), usbInstall, 84, 75);
                                     this.Invoke(new MethodInvoker(delegate ()
                                     {
-                                        this.actionText.Text = Tprogram.getActionMessage(tconstants, aktualniTep);
+                                        new HeatingIconUpdate { owner = ui, inBytel = inBytel }.ShowAction();
                                         this.actionBox.Visible = true;
                                     }));
                                 }
@@ -1568,9 +1566,8 @@ namespace PT32USB
 
                                 this.Invoke(new MethodInvoker(delegate ()
                                 {
-                                    this.connectStatus.Image = Properties.Resources.greenConnect;
-                                    actualValue.Text = aktualniTep.ToString("F1") + "°";
-                                    position.Text = poz.ToString("F0") + "%";
+                                    this.connectBox.Image = Properties.Resources.LanConnected;
+                                    new TemperatureLabelUpdate { owner = ui, act = aktualniTep, poz = poz }.ShowTemperatures();
                                 }));
                             }
                         }
@@ -1613,7 +1610,7 @@ namespace PT32USB
 
                             this.Invoke(new MethodInvoker(delegate ()
                             {
-                                deviceInfo.connectL = connectL;
+                                new ConnectionLabelUpdate { owner = ui, connectL = connectL }.ShowConnection();
                             }));
                         }
                         //END
@@ -1677,9 +1674,9 @@ namespace PT32USB
                         MessageBox.Show(poruka + ex.Message);
                         this.Invoke(new MethodInvoker(delegate ()
                         {
-                            connectStatus.Image = Properties.Resources.redConnect;
-                            connectBut.Text = teeettt2;
-                            this.konstantyControl.favotite.Text = teeettt3;
+                            connectBox.Image = Properties.Resources.Disconnected;
+                            pripojitButton.Text = teeettt2;
+                            this.connectLabel.Text = teeettt3;
                         }));
                         this.thAllWriteStarted = false;
                         this.thAllWrite.Abort();
@@ -1700,7 +1697,7 @@ namespace PT32USB
                 {
                     // Each program goes out as 6 writes: a 16-byte packet with a 4-byte header and
                     // the Monday pairs, four 16-byte continuation packets, and a final 12-byte
-                    // packet that carries the trailer. That makes 100 bytes in all.
+                    // packet that carries the trailer. That makes 92 bytes in all.
                     for (int i = 0; i < 9; i++)
                     {
                         // A 300 ms pause between programs gives the device time to store the
@@ -2130,7 +2127,7 @@ namespace PT32USB
             // Saving the settings runs after every cycle, whatever was written.
             this.Invoke(new MethodInvoker(delegate ()
             {
-                deviceControl3.saveSetting();
+                ld.SaveConstants(konstanty);
             }));
             thAllWriteStarted = false;
             // The method ends by aborting the thread in thAllWrite. When that is the current

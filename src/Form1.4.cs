@@ -1,14 +1,11 @@
 using FTD2XX_NET;
-using Microsoft.VisualBasic.PowerPacks;
 using System.IO;
 using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using HudSock;
 using System.Net.Sockets;
 using System.Resources;
-using pt32toolkit;
 
 namespace PT32USB
 {

@@ -54,9 +54,9 @@ namespace PT32USB {
 			else pocet_odesilanych_dat += 3;
 
 			Invoke(new MethodInvoker(delegate() {
-				this.mvp.reloadB_czt = zaloha_nacitani;
-				this.mvp.reloadB_czm = pocet_odesilanych_dat;
-				mvp.cteniKonstantProgresBarSetMax();
+				nacitaniBar.Value = zaloha_nacitani;
+				nacitaniBar.Maximum = pocet_odesilanych_dat;
+				nacitaniBar.Visible = true;
 			}));
 
 			#endregion
@@ -165,7 +165,7 @@ namespace PT32USB {
 						
 						Invoke(new MethodInvoker(delegate() {
 							konstanty.light = inBytel == 0x4E ? 1 : 2;
-							setLight(konstanty.light == 1);
+							new HeatingIconUpdate { owner = ui, inBytel = inBytel }.ShowAction();
 							if(actionBox.Visible) actionBox.Visible = false;
 							actionBox.Visible = true;
 						}));
@@ -181,7 +181,7 @@ namespace PT32USB {
 					double poz = Convert.ToDouble(inData[6]);
 					poz /= 2;
 
-					Invoke(new MethodInvoker(delegate() { setTemperature(aktT); setPozadovana(poz); }));
+					Invoke(new MethodInvoker(delegate() { new TemperatureLabelUpdate { owner = ui, act = aktT, poz = poz }.ShowTemperatures(); }));
 				}
 				System.Threading.Thread.Sleep(100);
 				//cteni casu
@@ -378,7 +378,7 @@ namespace PT32USB {
 					myDevice.Read(inData, countR, ref countR);
 				}
 
-				Invoke(new MethodInvoker(delegate() { konstanty.connectL = connectL; usbLabel.overujHeslo(); })); //volani overovani hesla
+				Invoke(new MethodInvoker(delegate() { new ConnectionLabelUpdate { owner = ui, connectL = connectL }.ShowConnection(); ballonInfo1.ShowInfo(); })); //volani overovani hesla
 
 				
 			} //konec 1. usb casti cteni z monitoru
@@ -431,7 +431,7 @@ namespace PT32USB {
 
 							MessageBox.Show(badComPass);
 							zle_heslo = true;
-							Invoke(new MethodInvoker(mvp.mvpCteniKonstantDisable));
+							Invoke(new MethodInvoker(delegate() { nacitaniBar.Visible = false; }));
 							thAllReadStarted = false;
 							// Abort on the current thread throws ThreadAbortException at once, so
 							// the return is not reached. The catch below ends but does not stop
@@ -445,7 +445,7 @@ namespace PT32USB {
 						
 					}
 					else {
-						Invoke(new MethodInvoker(mvp.mvpCteniKonstantConnectCommError));
+						Invoke(new MethodInvoker(delegate() { connectBox.Image = Properties.Resources.Disconnected; }));
 						thAllReadStarted = false;
 						thAllRead.Abort();
 						return;
@@ -492,7 +492,7 @@ namespace PT32USB {
 
 						}
 
-						Invoke(new MethodInvoker(delegate() { konstanty.connectL = connectL; usbLabel.overujHeslo(); }));
+						Invoke(new MethodInvoker(delegate() { new ConnectionLabelUpdate { owner = ui, connectL = connectL }.ShowConnection(); ballonInfo1.ShowInfo(); }));
 
 						System.Threading.Thread.Sleep(100);
 
@@ -540,7 +540,7 @@ namespace PT32USB {
 
 									Invoke(new MethodInvoker(delegate() {
 										konstanty.light = inBytel == 0x4E ? 1 : 2;
-										setLight(konstanty.light == 1);
+										new HeatingIconUpdate { owner = ui, inBytel = inBytel }.ShowAction();
 										if(actionBox.Visible) actionBox.Visible = false;
 										actionBox.Visible = true;
 									}));
@@ -554,7 +554,7 @@ namespace PT32USB {
 								double poz = Convert.ToDouble(inData[6]);
 								poz /= 2;
 
-								Invoke(new MethodInvoker(delegate() { setTemperature(aktT); setPozadovana(poz); }));
+								Invoke(new MethodInvoker(delegate() { new TemperatureLabelUpdate { owner = ui, act = aktT, poz = poz }.ShowTemperatures(); }));
 							}
 						}
 
@@ -873,7 +873,7 @@ namespace PT32USB {
 			// Leftover bytes on the stream are drained before the programs are read. NetworkStream
 			// does not support Length, so that path throws, and the fallback reads up to 128
 			// bytes.
-			if(connectStream.DataAvailable) {
+			if(connectStream != null && connectStream.DataAvailable) {
 				try {
 					int len = (int)connectStream.Length;
 					byte[] data = new byte[len];
@@ -1167,6 +1167,8 @@ namespace PT32USB {
 						DateTime dataku = new DateTime();
 						if(DateTime.TryParse(datumak, out dataku)) {
 							rezimy.navrat = dataku;
+							rezimy.hodina = Convert.ToByte(hour);
+							rezimy.minuta = Convert.ToByte(minute);
 						}
 					}
 				}
@@ -1184,7 +1186,7 @@ namespace PT32USB {
 			}
 			#endregion
 
-			Invoke(new MethodInvoker(mvp.mvpCteniKonstantDisable));
+			Invoke(new MethodInvoker(delegate() { nacitaniBar.Visible = false; }));
 			thAllReadStarted = false;
 			// Aborting ends this thread. The flag above is cleared first so the write thread can
 			// proceed.

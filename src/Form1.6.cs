@@ -122,7 +122,7 @@ namespace PT32USB
                     byte[] dataLine = new byte[8];
                     for (int o = 0; o < 8; o++)
                     {
-                        if ((i + o + 2) <= inp.Length)
+                        if ((i + o + 2) < inp.Length)
                         {
                             if (inp[i + o] == (byte)35 && o < 6)//konec bez EAAEI
                             {
@@ -160,7 +160,6 @@ namespace PT32USB
                     {
                         if (saveFile.ShowDialog() == DialogResult.OK)
                         {
-                            if (System.IO.File.Exists(saveFile.FileName))
                             {
                                 file_path = saveFile.FileName;
                                 konstantyControl.zmena = true;
@@ -170,8 +169,6 @@ namespace PT32USB
                                 file.Flush();
                                 file.Close();
                             }
-                            else
-                                return;
                         }
                     });
                 }

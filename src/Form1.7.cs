@@ -2,11 +2,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Timers;
 using System.Windows.Forms.DataVisualization.Charting;
-using Microsoft.VisualBasic.PowerPacks;
 using System.Net.NetworkInformation;
 
-using PT32USB.CommonClases;
-using PT32USB.ComponentClases;
 
 
 
@@ -14,8 +11,15 @@ namespace PT32USB
 {
     public partial class Form1 : Form
     {
+        private sealed class ae { public Form1 jy; }
+        private sealed class af { }
+        private ae ui { get { return new ae { jy = this }; } }
+
         private sealed partial class ag
         {
+            public ae kg;
+            public double act, poz;
+
             public void UpdateTemperatureLabels()
             {
                 // Temperatures are shown with one decimal place, so 21.46 displays as "21.5°C";

@@ -408,9 +408,8 @@ namespace PT32USB
 
             double temp;
             int ttemp;
-            // Bit 7 of data[6] marks a negative temperature. Both branches compute the same
-            // magnitude and differ only in the sign character, so the sign bit is never cleared
-            // here before data[6] is added.
+            // Bit 7 of data[6] marks a negative temperature; the magnitude is in its low seven
+            // bits and the sign is written as the first character.
             if ((data[6] & 0x80) != 0x80)
             {
                 // Only the low nibble of data[7] is used, as tenths of a degree. The result is
@@ -429,7 +428,7 @@ namespace PT32USB
             {
                 temp = data[7] & 0x0F;
                 temp /= 10;
-                temp += data[6];
+                temp += data[6] & 0x7F;
                 temp *= 10;
                 ttemp = (int)temp;
                 str.Append("-" + ttemp.ToString("D3"));

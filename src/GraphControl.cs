@@ -124,9 +124,24 @@ namespace PT32USB
             }
 
             // The preview's own print button prints without a printer choice, so it is replaced by
-            // a copy that opens printDialog first. Controls[1] and Items[0] depend on the stock
-            // PrintPreviewDialog layout.
-            ToolStrip ts = (ToolStrip)printPreviewDialog.Controls[1];
+            // a copy that opens printDialog first. Mono's preview has a ToolBar instead of a
+            // ToolStrip and keeps its own buttons.
+            foreach (Control c in printPreviewDialog.Controls)
+            {
+                if (c is ToolStrip) PrintToolStripReSet((ToolStrip)c);
+            }
+
+            // Tooltip anchor until the first resize moves it to the chart centre.
+            this.git = new Point(100, 100);
+
+            this.printDocument.DefaultPageSettings.Landscape = true;
+        }
+        
+        /// <summary>
+        /// Items[0] depends on the stock PrintPreviewDialog layout.
+        /// </summary>
+        private void PrintToolStripReSet(ToolStrip ts)
+        {
             ToolStripItem printToolStripBtn = ts.Items[0];
             ToolStripItem printToolStripCopyBtn = ts.Items.Add(printToolStripBtn.Text, printToolStripBtn.Image, new EventHandler(BeginPrinting));
             printToolStripCopyBtn.DisplayStyle = ToolStripItemDisplayStyle.Image;
@@ -153,13 +168,8 @@ namespace PT32USB
             {
                 ts.Items.Remove(remove[i]);
             }
-
-            // Tooltip anchor until the first resize moves it to the chart centre.
-            this.git = new Point(100, 100);
-
-            this.printDocument.DefaultPageSettings.Landscape = true;
         }
-        
+
         /// <summary>
         /// The preview must be invalidated or the old orientation stays shown.
         /// </summary>

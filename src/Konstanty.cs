@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.Linq;
@@ -318,5 +318,12 @@ namespace PT32USB
             }
 
         public string language { get; set; }
+        /// <summary>
+        /// firmware verze a stav topeni z posledniho cteni, neukladaji se
+        /// </summary>
+        [XmlIgnore]
+        public string version { get; set; }
+        [XmlIgnore]
+        public int light { get; set; }
     }
 }

@@ -998,9 +998,9 @@ namespace PT32USB
         private void teplotaBox_Leave(object sender, EventArgs e)
         {
             double vysledek = 0;
-            // The dot is replaced with a comma before parsing with the current culture. This
-            // parsing applies to input both with dots and with commas.
-            if (double.TryParse(teplotaBox.Text.Replace('.', ','), out vysledek))
+            // A comma is replaced with a dot before parsing with the invariant culture, so input
+            // with either separator parses the same in every culture.
+            if (double.TryParse(teplotaBox.Text.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out vysledek))
             {
                 Double Temp = vysledek;
                 // The value is snapped down to a half degree by its first decimal: tenths 1 to 4
@@ -1087,7 +1087,7 @@ namespace PT32USB
         private void dteplotaBox_Leave(object sender, EventArgs e)
         {
             double vysledek = 0;
-            if (double.TryParse(dteplotaBox.Text.Replace('.', ','), out vysledek))
+            if (double.TryParse(dteplotaBox.Text.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out vysledek))
             {
                 // Same half-degree snapping and range check as teplotaBox_Leave, for the holiday
                 // temperature.
@@ -1146,7 +1146,7 @@ namespace PT32USB
         private void teplotaMinus_Click(object sender, EventArgs e)
         {
             double vysledek = 0;
-            if (double.TryParse(teplotaBox.Text.Replace('.', ','), out vysledek))
+            if (double.TryParse(teplotaBox.Text.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out vysledek))
             {
                 // The change flag is set whenever the text parses, even when the step below is not
                 // taken.
@@ -1197,7 +1197,7 @@ namespace PT32USB
         private void teplotaPlus_Click(object sender, EventArgs e)
         {
             double vysledek = 0;
-            if (double.TryParse(teplotaBox.Text.Replace('.', ','), out vysledek))
+            if (double.TryParse(teplotaBox.Text.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out vysledek))
             {
                 zmenit = true;
                 // The step is taken only below maxT. At 39.0 nothing changes, and 38.5 becomes
@@ -1244,7 +1244,7 @@ namespace PT32USB
         private void teplotaDMinus_Click(object sender, EventArgs e)
         {
             double vysledek = 0;
-            if (double.TryParse(dteplotaBox.Text.Replace('.', ','), out vysledek))
+            if (double.TryParse(dteplotaBox.Text.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out vysledek))
             {
                 zmenit = true;
                 // Holiday temperature steps down by half a degree, but not below minT.
@@ -1275,7 +1275,7 @@ namespace PT32USB
         private void teplotaDPlus_Click(object sender, EventArgs e)
         {
             double vysledek = 0;
-            if (double.TryParse(dteplotaBox.Text.Replace('.', ','), out vysledek))
+            if (double.TryParse(dteplotaBox.Text.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out vysledek))
             {
                 zmenit = true;
                 // Holiday temperature steps up by half a degree, but not above maxT.

@@ -173,9 +173,8 @@ namespace PT32USB
             hesloGroupBox.Visible = visible;
             if (visible)
             {
-                // The communication password is loaded into hesloBox, not passBox, when the group
-                // is shown.
-                hesloBox.Text = konstanty.com_pass;
+                // The communication password is loaded into passBox when the group is shown.
+                passBox.Text = konstanty.com_pass;
             }
         }
         /// <summary>

@@ -185,6 +185,7 @@ namespace PT32USB
                         break;
                 }
                 MessageBox.Show(hlaska);
+                odesilam = false;
                 return;
             }
             else
@@ -662,7 +663,7 @@ namespace PT32USB
                                     subs1 = strs[0].Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
                                     subs2 = strs[1].Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
                                     subs3 = strs[2].Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
-                                    subs4 = strs[2].Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
+                                    subs4 = strs[3].Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
 
                                     strIP = Convert.ToByte(subs1[0]).ToString("D");
                                     strMaska = Convert.ToByte(subs2[0]).ToString("D");
@@ -686,21 +687,21 @@ namespace PT32USB
                                         konstanty.adresa[q] = Convert.ToByte(subs1[q]);
                                         konstanty.maska[q] = Convert.ToByte(subs2[q]);
                                         konstanty.brana[q] = Convert.ToByte(subs3[q]);
-                                        konstanty.dns[q] = Convert.ToByte(subs3[q]);
+                                        konstanty.dns[q] = Convert.ToByte(subs4[q]);
                                     }
-                                    if (!(konstanty.SSID.Contains(SSID)))
+                                    if (konstanty.SSID != SSID)
                                     {
                                         konstanty.SSID = SSID;
                                     }
                                     if (apRadio.Checked == true)
                                     {
-                                        if (!(konstanty.GetAPPaswd().Contains(heslo)))
+                                        if (konstanty.GetAPPaswd() != heslo)
                                         {
                                             konstanty.SetAPPaswd(heslo);
                                         }
 
                                     }
-                                    else if (!(konstanty.GetPaswd().Contains(heslo)))
+                                    else if (konstanty.GetPaswd() != heslo)
                                     {
                                         konstanty.SetPaswd(heslo);
                                     }
@@ -800,8 +801,7 @@ namespace PT32USB
                 }
                 MessageBox.Show(hlaska);
             }
-            // odesilam goes back to false only on paths that reach this line. The early return
-            // after the busy message leaves it true.
+            // odesilam goes back to false here, and before the early return after the busy message.
             odesilam = false;
         }
 

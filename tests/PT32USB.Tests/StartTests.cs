@@ -1,0 +1,62 @@
+using System.IO;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using Xunit;
+
+namespace PT32USB.Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void MissingSettingsAreWrittenWithDefaults()
+        {
+            using (var app = new App())
+            {
+                foreach (string f in new[] { "Constants.xml", "Programs.xml", "Modes.xml" })
+                    Assert.True(File.Exists(Path.Combine(app.Dir, f)), f);
+                Konstanty saved;
+                using (var r = new StreamReader(Path.Combine(app.Dir, "Constants.xml")))
+                    saved = (Konstanty)new XmlSerializer(typeof(Konstanty)).Deserialize(r);
+                Assert.Equal(39, saved.CONST3);
+                Assert.Equal("4000", app.Control<TextBox>("portBox").Text);
+                Assert.Equal("Device not connected", app.Control<Label>("connectLabel").Text);
+            }
+        }
+
+        [Fact]
+        public void SavedSettingsAreLoaded()
+        {
+            using (var app = new App(prepare: dir =>
+            {
+                var k = new Konstanty { port = 4321 };
+                k.IPAdresy.Add("127.0.0.1:4321");
+                k.IPAdresy.Add("not an address");
+                using (var w = new StreamWriter(Path.Combine(dir, "Constants.xml")))
+                    new XmlSerializer(typeof(Konstanty)).Serialize(w, k);
+                var m = new Rezimy { program = 7 };
+                using (var w = new StreamWriter(Path.Combine(dir, "Modes.xml")))
+                    new XmlSerializer(typeof(Rezimy)).Serialize(w, m);
+            }))
+            {
+                Assert.Equal("4321", app.Control<TextBox>("portBox").Text);
+                Assert.Equal(new[] { "127.0.0.1:4321" }, ((Konstanty)app.Get("konstanty")).IPAdresy);
+                Assert.Equal(7, ((Rezimy)app.Get("rezimy")).program);
+            }
+        }
+
+        [Fact]
+        public void EachTileOpensItsScreen()
+        {
+            using (var app = new App())
+            {
+                foreach (var tile in new[] { new[] { "RezimBox_Click", "rezimControl" }, new[] { "ProgramyBox_Click", "programyControl" },
+                    new[] { "KonstantyBox_Click", "konstantyControl" }, new[] { "JazykBox_Click", "jazykControl" }, new[] { "GraphBox_Click", "grafControl" } })
+                {
+                    app.Raise(tile[0]);
+                    Assert.True(app.Do(() => ((Control)App.Field(app.Form, tile[1])).Visible), tile[1]);
+                    app.Do(() => ((Control)App.Field(app.Form, tile[1])).Visible = false);
+                }
+            }
+        }
+    }
+}
