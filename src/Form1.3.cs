@@ -2099,9 +2099,9 @@ namespace PT32USB
                     }
                 }
                 this.Invoke(new MethodInvoker(delegate () { nacitaniBar.Increment(4); }));
-                // CONST18 is parsed with the current culture, so its stored text must match that
-                // date format. It is sent as day, zero-based month, and year offset from 2000.
-                DateTime today = DateTime.Parse(konstanty.CONST18);
+                // CONST18 is kept as "d.M.yyyy" text, whatever the culture. It is sent as day,
+                // zero-based month, and year offset from 2000.
+                DateTime today = DateTime.ParseExact(konstanty.CONST18, "d.M.yyyy", System.Globalization.CultureInfo.InvariantCulture);
                 buffer[1] = (byte)'R';
                 buffer[2] = (byte)'D';
                 buffer[3] = Convert.ToByte(today.Day);

@@ -815,9 +815,9 @@ namespace PT32USB {
 
 			DateTime dta = new DateTime();
 
-			// The maintenance date is kept only if the "d.m.yyyy" text parses under the current
+			// The maintenance date is kept only if the "d.M.yyyy" text is a date, whatever the
 			// culture. A missing part makes parsing fail and leaves CONST18 unchanged.
-			if(DateTime.TryParse(msc, out dta)) {
+			if(DateTime.TryParseExact(msc, "d.M.yyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out dta)) {
 				konstanty.CONST18 = msc;
 			}
 
@@ -1152,8 +1152,7 @@ namespace PT32USB {
 						rezimy.dteplota /= 2;
 
 						// The year is an offset from 2000 and the month is zero-based. The return
-						// time is built as "d.m.y h:m:00" and kept only if it parses under the
-						// current culture.
+						// time is built as "d.m.y h:m:00" and kept only if it is a valid time.
 						int year = Convert.ToInt32(inData[1]);
 						year += 2000;
 						int month = Convert.ToInt32(inData[2]);
@@ -1165,7 +1164,7 @@ namespace PT32USB {
 						string datumak = day + "." + month + "." + year + " " + hour + ":" + minute + ":00";
 
 						DateTime dataku = new DateTime();
-						if(DateTime.TryParse(datumak, out dataku)) {
+						if(DateTime.TryParseExact(datumak, "d.M.yyyy H:m:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out dataku)) {
 							rezimy.navrat = dataku;
 							rezimy.hodina = Convert.ToByte(hour);
 							rezimy.minuta = Convert.ToByte(minute);

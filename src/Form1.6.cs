@@ -68,6 +68,7 @@ namespace PT32USB
 
                     this.Invoke((MethodInvoker)delegate
                     {
+                        nacitaniBar.Maximum = 790;
                         nacitaniBar.Visible = true;
                         if (grafControl.Visible)
                             grafControl.NactiBarVisible(true);
@@ -205,6 +206,7 @@ namespace PT32USB
 
                             this.Invoke((MethodInvoker)delegate
                             {
+                                nacitaniBar.Maximum = 790;
                                 nacitaniBar.Visible = true;
                                 if (grafControl.Visible)
                                     grafControl.NactiBarVisible(true);

@@ -298,8 +298,8 @@ namespace PT32USB
                     {
                         // Unsolicited bytes waiting on the TCP stream are drained and discarded,
                         // so they are not taken as the answer to the next request. At most 128
-                        // bytes are drained per tick.
-                        if (connectStream.DataAvailable)
+                        // bytes are drained per tick, and none while a thread waits for a reply.
+                        if (!thAllWriteStarted && !thAllReadStarted && connectStream.DataAvailable)
                         {
                             length = 128;
                             receiveData = new byte[length];

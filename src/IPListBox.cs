@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Windows.Forms;
 
 namespace PT32USB
@@ -10,6 +11,27 @@ namespace PT32USB
     public class IPListBox : ComboBox
     {
         public event IPListBoxSelectedEventHandler ItemSelectedChange;
+        private object historie;
+
+        /// <summary>
+        /// The entries are copied into Items, so handing over the same list again shows its new
+        /// entries; the typed address stays.
+        /// </summary>
+        public new object DataSource
+        {
+            get { return historie; }
+            set
+            {
+                historie = value;
+                string text = Text;
+                Items.Clear();
+                foreach (object o in (IEnumerable)value)
+                {
+                    Items.Add(o);
+                }
+                Text = text;
+            }
+        }
 
         protected override void OnSelectionChangeCommitted(EventArgs e)
         {

@@ -29,12 +29,18 @@ namespace PT32USB
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(KonstantyControl));
-            this.BackBox = new System.Windows.Forms.PictureBox();
-            this.labelZpet = new System.Windows.Forms.Label();
             this.jazykLabel = new System.Windows.Forms.Label();
             this.jazykBox = new System.Windows.Forms.ComboBox();
             this.klimaLabel = new System.Windows.Forms.Label();
             this.klimaBox = new System.Windows.Forms.ComboBox();
+            this.minTLabel = new System.Windows.Forms.Label();
+            this.minTBox = new System.Windows.Forms.NumericUpDown();
+            this.maxTLabel = new System.Windows.Forms.Label();
+            this.maxTBox = new System.Windows.Forms.NumericUpDown();
+            this.korekceLabel = new System.Windows.Forms.Label();
+            this.korekceBox = new System.Windows.Forms.NumericUpDown();
+            this.udrzbaLabel = new System.Windows.Forms.Label();
+            this.udrzbaBox = new System.Windows.Forms.DateTimePicker();
             this.regulaceLabel = new System.Windows.Forms.Label();
             this.regulaceBox = new System.Windows.Forms.ComboBox();
             this.hysterezeLabel = new System.Windows.Forms.Label();
@@ -45,17 +51,17 @@ namespace PT32USB
             this.pasmoBox = new System.Windows.Forms.NumericUpDown();
             this.dobaLabel = new System.Windows.Forms.Label();
             this.dobaBox = new System.Windows.Forms.NumericUpDown();
-            this.minTLabel = new System.Windows.Forms.Label();
-            this.minTBox = new System.Windows.Forms.NumericUpDown();
-            this.maxTLabel = new System.Windows.Forms.Label();
-            this.maxTBox = new System.Windows.Forms.NumericUpDown();
-            this.korekceLabel = new System.Windows.Forms.Label();
-            this.korekceBox = new System.Windows.Forms.NumericUpDown();
-            this.udrzbaLabel = new System.Windows.Forms.Label();
-            this.udrzbaBox = new System.Windows.Forms.DateTimePicker();
             this.predstihBox = new System.Windows.Forms.CheckBox();
             this.letniBox = new System.Windows.Forms.CheckBox();
             this.lichyBox = new System.Windows.Forms.CheckBox();
+            this.telLabel = new System.Windows.Forms.Label();
+            this.telBox = new System.Windows.Forms.NumericUpDown();
+            this.cisloLabel = new System.Windows.Forms.Label();
+            this.cisloBox = new System.Windows.Forms.TextBox();
+            this.pinLabel = new System.Windows.Forms.Label();
+            this.pinBox = new System.Windows.Forms.TextBox();
+            this.BackBox = new System.Windows.Forms.PictureBox();
+            this.labelZpet = new System.Windows.Forms.Label();
             this.verzeLabel = new System.Windows.Forms.Label();
             this.labelControl82 = new System.Windows.Forms.Label();
             this.portLabel = new System.Windows.Forms.Label();
@@ -64,44 +70,17 @@ namespace PT32USB
             this.host_IP = new System.Windows.Forms.Label();
             this.localLabel = new System.Windows.Forms.Label();
             this.localIP = new System.Windows.Forms.Label();
-            this.telLabel = new System.Windows.Forms.Label();
-            this.telBox = new System.Windows.Forms.NumericUpDown();
-            this.cisloLabel = new System.Windows.Forms.Label();
-            this.cisloBox = new System.Windows.Forms.TextBox();
-            this.pinLabel = new System.Windows.Forms.Label();
-            this.pinBox = new System.Windows.Forms.TextBox();
-            ((System.ComponentModel.ISupportInitialize)(this.BackBox)).BeginInit();
+            this.wifiBox = new System.Windows.Forms.CheckBox();
+            ((System.ComponentModel.ISupportInitialize)(this.minTBox)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.maxTBox)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.korekceBox)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.hysterezeBox)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.intervalBox)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pasmoBox)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dobaBox)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.minTBox)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.maxTBox)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.korekceBox)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.telBox)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.BackBox)).BeginInit();
             this.SuspendLayout();
-            // 
-            // BackBox
-            // 
-            this.BackBox.BackColor = System.Drawing.Color.Transparent;
-            this.BackBox.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.BackBox.Image = global::PT32USB.Properties.Resources.Back;
-            this.BackBox.TabStop = false;
-            resources.ApplyResources(this.BackBox, "BackBox");
-            this.BackBox.Name = "BackBox";
-            this.BackBox.Click += new System.EventHandler(this.BackBox_Click);
-            this.BackBox.MouseEnter += new System.EventHandler(this.BackBox_MouseEnter);
-            this.BackBox.MouseLeave += new System.EventHandler(this.BackBox_MouseLeave);
-            // 
-            // labelZpet
-            // 
-            this.labelZpet.BackColor = System.Drawing.Color.Transparent;
-            this.labelZpet.Cursor = System.Windows.Forms.Cursors.Hand;
-            resources.ApplyResources(this.labelZpet, "labelZpet");
-            this.labelZpet.Name = "labelZpet";
-            this.labelZpet.Click += new System.EventHandler(this.labelZpet_Click);
-            this.labelZpet.MouseEnter += new System.EventHandler(this.BackBox_MouseEnter);
-            this.labelZpet.MouseLeave += new System.EventHandler(this.BackBox_MouseLeave);
             // 
             // jazykLabel
             // 
@@ -142,6 +121,86 @@ namespace PT32USB
             resources.GetString("klimaBox.Items1")});
             this.klimaBox.Name = "klimaBox";
             this.klimaBox.SelectedIndexChanged += new System.EventHandler(this.hodnota_Changed);
+            // 
+            // minTLabel
+            // 
+            this.minTLabel.BackColor = System.Drawing.Color.Transparent;
+            resources.ApplyResources(this.minTLabel, "minTLabel");
+            this.minTLabel.Name = "minTLabel";
+            // 
+            // minTBox
+            // 
+            this.minTBox.DecimalPlaces = 1;
+            this.minTBox.Increment = new decimal(new int[] {
+            5,
+            0,
+            0,
+            65536});
+            this.minTBox.Maximum = new decimal(new int[] {
+            1275,
+            0,
+            0,
+            65536});
+            resources.ApplyResources(this.minTBox, "minTBox");
+            this.minTBox.Name = "minTBox";
+            this.minTBox.ValueChanged += new System.EventHandler(this.hodnota_Changed);
+            // 
+            // maxTLabel
+            // 
+            this.maxTLabel.BackColor = System.Drawing.Color.Transparent;
+            resources.ApplyResources(this.maxTLabel, "maxTLabel");
+            this.maxTLabel.Name = "maxTLabel";
+            // 
+            // maxTBox
+            // 
+            this.maxTBox.DecimalPlaces = 1;
+            this.maxTBox.Increment = new decimal(new int[] {
+            5,
+            0,
+            0,
+            65536});
+            this.maxTBox.Maximum = new decimal(new int[] {
+            1275,
+            0,
+            0,
+            65536});
+            resources.ApplyResources(this.maxTBox, "maxTBox");
+            this.maxTBox.Name = "maxTBox";
+            this.maxTBox.ValueChanged += new System.EventHandler(this.hodnota_Changed);
+            // 
+            // korekceLabel
+            // 
+            this.korekceLabel.BackColor = System.Drawing.Color.Transparent;
+            resources.ApplyResources(this.korekceLabel, "korekceLabel");
+            this.korekceLabel.Name = "korekceLabel";
+            // 
+            // korekceBox
+            // 
+            this.korekceBox.Maximum = new decimal(new int[] {
+            255,
+            0,
+            0,
+            0});
+            resources.ApplyResources(this.korekceBox, "korekceBox");
+            this.korekceBox.Name = "korekceBox";
+            this.korekceBox.ValueChanged += new System.EventHandler(this.hodnota_Changed);
+            // 
+            // udrzbaLabel
+            // 
+            this.udrzbaLabel.BackColor = System.Drawing.Color.Transparent;
+            resources.ApplyResources(this.udrzbaLabel, "udrzbaLabel");
+            this.udrzbaLabel.Name = "udrzbaLabel";
+            // 
+            // udrzbaBox
+            // 
+            this.udrzbaBox.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.udrzbaBox.CustomFormat = "d.M.yyyy";
+            this.udrzbaBox.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+            this.udrzbaBox.MaxDate = new System.DateTime(2099, 12, 31, 0, 0, 0, 0);
+            this.udrzbaBox.MinDate = new System.DateTime(2000, 1, 1, 0, 0, 0, 0);
+            resources.ApplyResources(this.udrzbaBox, "udrzbaBox");
+            this.udrzbaBox.Name = "udrzbaBox";
+            this.udrzbaBox.ValueChanged += new System.EventHandler(this.hodnota_Changed);
             // 
             // regulaceLabel
             // 
@@ -242,86 +301,6 @@ namespace PT32USB
             this.dobaBox.Name = "dobaBox";
             this.dobaBox.ValueChanged += new System.EventHandler(this.hodnota_Changed);
             // 
-            // minTLabel
-            // 
-            this.minTLabel.BackColor = System.Drawing.Color.Transparent;
-            resources.ApplyResources(this.minTLabel, "minTLabel");
-            this.minTLabel.Name = "minTLabel";
-            // 
-            // minTBox
-            // 
-            this.minTBox.DecimalPlaces = 1;
-            this.minTBox.Increment = new decimal(new int[] {
-            5,
-            0,
-            0,
-            65536});
-            this.minTBox.Maximum = new decimal(new int[] {
-            1275,
-            0,
-            0,
-            65536});
-            resources.ApplyResources(this.minTBox, "minTBox");
-            this.minTBox.Name = "minTBox";
-            this.minTBox.ValueChanged += new System.EventHandler(this.hodnota_Changed);
-            // 
-            // maxTLabel
-            // 
-            this.maxTLabel.BackColor = System.Drawing.Color.Transparent;
-            resources.ApplyResources(this.maxTLabel, "maxTLabel");
-            this.maxTLabel.Name = "maxTLabel";
-            // 
-            // maxTBox
-            // 
-            this.maxTBox.DecimalPlaces = 1;
-            this.maxTBox.Increment = new decimal(new int[] {
-            5,
-            0,
-            0,
-            65536});
-            this.maxTBox.Maximum = new decimal(new int[] {
-            1275,
-            0,
-            0,
-            65536});
-            resources.ApplyResources(this.maxTBox, "maxTBox");
-            this.maxTBox.Name = "maxTBox";
-            this.maxTBox.ValueChanged += new System.EventHandler(this.hodnota_Changed);
-            // 
-            // korekceLabel
-            // 
-            this.korekceLabel.BackColor = System.Drawing.Color.Transparent;
-            resources.ApplyResources(this.korekceLabel, "korekceLabel");
-            this.korekceLabel.Name = "korekceLabel";
-            // 
-            // korekceBox
-            // 
-            this.korekceBox.Maximum = new decimal(new int[] {
-            255,
-            0,
-            0,
-            0});
-            resources.ApplyResources(this.korekceBox, "korekceBox");
-            this.korekceBox.Name = "korekceBox";
-            this.korekceBox.ValueChanged += new System.EventHandler(this.hodnota_Changed);
-            // 
-            // udrzbaLabel
-            // 
-            this.udrzbaLabel.BackColor = System.Drawing.Color.Transparent;
-            resources.ApplyResources(this.udrzbaLabel, "udrzbaLabel");
-            this.udrzbaLabel.Name = "udrzbaLabel";
-            // 
-            // udrzbaBox
-            // 
-            this.udrzbaBox.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.udrzbaBox.CustomFormat = "d.M.yyyy";
-            this.udrzbaBox.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
-            this.udrzbaBox.MaxDate = new System.DateTime(2099, 12, 31, 0, 0, 0, 0);
-            this.udrzbaBox.MinDate = new System.DateTime(2000, 1, 1, 0, 0, 0, 0);
-            resources.ApplyResources(this.udrzbaBox, "udrzbaBox");
-            this.udrzbaBox.Name = "udrzbaBox";
-            this.udrzbaBox.ValueChanged += new System.EventHandler(this.hodnota_Changed);
-            // 
             // predstihBox
             // 
             this.predstihBox.BackColor = System.Drawing.Color.Transparent;
@@ -348,6 +327,71 @@ namespace PT32USB
             resources.ApplyResources(this.lichyBox, "lichyBox");
             this.lichyBox.Name = "lichyBox";
             this.lichyBox.CheckedChanged += new System.EventHandler(this.hodnota_Changed);
+            // 
+            // telLabel
+            // 
+            this.telLabel.BackColor = System.Drawing.Color.Transparent;
+            resources.ApplyResources(this.telLabel, "telLabel");
+            this.telLabel.Name = "telLabel";
+            // 
+            // telBox
+            // 
+            this.telBox.Maximum = new decimal(new int[] {
+            255,
+            0,
+            0,
+            0});
+            resources.ApplyResources(this.telBox, "telBox");
+            this.telBox.Name = "telBox";
+            this.telBox.ValueChanged += new System.EventHandler(this.hodnota_Changed);
+            // 
+            // cisloLabel
+            // 
+            this.cisloLabel.BackColor = System.Drawing.Color.Transparent;
+            resources.ApplyResources(this.cisloLabel, "cisloLabel");
+            this.cisloLabel.Name = "cisloLabel";
+            // 
+            // cisloBox
+            // 
+            this.cisloBox.MaxLength = 15;
+            resources.ApplyResources(this.cisloBox, "cisloBox");
+            this.cisloBox.Name = "cisloBox";
+            this.cisloBox.Leave += new System.EventHandler(this.cisloBox_Leave);
+            // 
+            // pinLabel
+            // 
+            this.pinLabel.BackColor = System.Drawing.Color.Transparent;
+            resources.ApplyResources(this.pinLabel, "pinLabel");
+            this.pinLabel.Name = "pinLabel";
+            // 
+            // pinBox
+            // 
+            this.pinBox.MaxLength = 4;
+            resources.ApplyResources(this.pinBox, "pinBox");
+            this.pinBox.Name = "pinBox";
+            this.pinBox.Leave += new System.EventHandler(this.pinBox_Leave);
+            // 
+            // BackBox
+            // 
+            this.BackBox.BackColor = System.Drawing.Color.Transparent;
+            this.BackBox.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.BackBox.Image = global::PT32USB.Properties.Resources.Back;
+            this.BackBox.TabStop = false;
+            resources.ApplyResources(this.BackBox, "BackBox");
+            this.BackBox.Name = "BackBox";
+            this.BackBox.Click += new System.EventHandler(this.BackBox_Click);
+            this.BackBox.MouseEnter += new System.EventHandler(this.BackBox_MouseEnter);
+            this.BackBox.MouseLeave += new System.EventHandler(this.BackBox_MouseLeave);
+            // 
+            // labelZpet
+            // 
+            this.labelZpet.BackColor = System.Drawing.Color.Transparent;
+            this.labelZpet.Cursor = System.Windows.Forms.Cursors.Hand;
+            resources.ApplyResources(this.labelZpet, "labelZpet");
+            this.labelZpet.Name = "labelZpet";
+            this.labelZpet.Click += new System.EventHandler(this.labelZpet_Click);
+            this.labelZpet.MouseEnter += new System.EventHandler(this.BackBox_MouseEnter);
+            this.labelZpet.MouseLeave += new System.EventHandler(this.BackBox_MouseLeave);
             // 
             // verzeLabel
             // 
@@ -398,61 +442,22 @@ namespace PT32USB
             resources.ApplyResources(this.localIP, "localIP");
             this.localIP.Name = "localIP";
             // 
-            // telLabel
+            // wifiBox
             // 
-            this.telLabel.BackColor = System.Drawing.Color.Transparent;
-            resources.ApplyResources(this.telLabel, "telLabel");
-            this.telLabel.Name = "telLabel";
-            // 
-            // telBox
-            // 
-            this.telBox.Maximum = new decimal(new int[] {
-            255,
-            0,
-            0,
-            0});
-            resources.ApplyResources(this.telBox, "telBox");
-            this.telBox.Name = "telBox";
-            this.telBox.ValueChanged += new System.EventHandler(this.hodnota_Changed);
-            // 
-            // cisloLabel
-            // 
-            this.cisloLabel.BackColor = System.Drawing.Color.Transparent;
-            resources.ApplyResources(this.cisloLabel, "cisloLabel");
-            this.cisloLabel.Name = "cisloLabel";
-            // 
-            // cisloBox
-            // 
-            this.cisloBox.MaxLength = 15;
-            resources.ApplyResources(this.cisloBox, "cisloBox");
-            this.cisloBox.Name = "cisloBox";
-            this.cisloBox.Leave += new System.EventHandler(this.cisloBox_Leave);
-            // 
-            // pinLabel
-            // 
-            this.pinLabel.BackColor = System.Drawing.Color.Transparent;
-            resources.ApplyResources(this.pinLabel, "pinLabel");
-            this.pinLabel.Name = "pinLabel";
-            // 
-            // pinBox
-            // 
-            this.pinBox.MaxLength = 4;
-            resources.ApplyResources(this.pinBox, "pinBox");
-            this.pinBox.Name = "pinBox";
-            this.pinBox.Leave += new System.EventHandler(this.pinBox_Leave);
+            this.wifiBox.Appearance = System.Windows.Forms.Appearance.Button;
+            this.wifiBox.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.wifiBox.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.wifiBox.UseVisualStyleBackColor = true;
+            resources.ApplyResources(this.wifiBox, "wifiBox");
+            this.wifiBox.Name = "wifiBox";
+            this.wifiBox.CheckedChanged += new System.EventHandler(this.wifiBox_CheckedChanged);
             // 
             // KonstantyControl
             // 
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
-            this.AutoScroll = true;
             this.BackColor = System.Drawing.Color.FromArgb(224, 224, 224);
-            this.Controls.Add(this.pinBox);
-            this.Controls.Add(this.pinLabel);
-            this.Controls.Add(this.cisloBox);
-            this.Controls.Add(this.cisloLabel);
-            this.Controls.Add(this.telBox);
-            this.Controls.Add(this.telLabel);
+            this.Controls.Add(this.wifiBox);
             this.Controls.Add(this.localIP);
             this.Controls.Add(this.localLabel);
             this.Controls.Add(this.host_IP);
@@ -461,17 +466,17 @@ namespace PT32USB
             this.Controls.Add(this.portLabel);
             this.Controls.Add(this.labelControl82);
             this.Controls.Add(this.verzeLabel);
+            this.Controls.Add(this.labelZpet);
+            this.Controls.Add(this.BackBox);
+            this.Controls.Add(this.pinBox);
+            this.Controls.Add(this.pinLabel);
+            this.Controls.Add(this.cisloBox);
+            this.Controls.Add(this.cisloLabel);
+            this.Controls.Add(this.telBox);
+            this.Controls.Add(this.telLabel);
             this.Controls.Add(this.lichyBox);
             this.Controls.Add(this.letniBox);
             this.Controls.Add(this.predstihBox);
-            this.Controls.Add(this.udrzbaBox);
-            this.Controls.Add(this.udrzbaLabel);
-            this.Controls.Add(this.korekceBox);
-            this.Controls.Add(this.korekceLabel);
-            this.Controls.Add(this.maxTBox);
-            this.Controls.Add(this.maxTLabel);
-            this.Controls.Add(this.minTBox);
-            this.Controls.Add(this.minTLabel);
             this.Controls.Add(this.dobaBox);
             this.Controls.Add(this.dobaLabel);
             this.Controls.Add(this.pasmoBox);
@@ -482,24 +487,30 @@ namespace PT32USB
             this.Controls.Add(this.hysterezeLabel);
             this.Controls.Add(this.regulaceBox);
             this.Controls.Add(this.regulaceLabel);
+            this.Controls.Add(this.udrzbaBox);
+            this.Controls.Add(this.udrzbaLabel);
+            this.Controls.Add(this.korekceBox);
+            this.Controls.Add(this.korekceLabel);
+            this.Controls.Add(this.maxTBox);
+            this.Controls.Add(this.maxTLabel);
+            this.Controls.Add(this.minTBox);
+            this.Controls.Add(this.minTLabel);
             this.Controls.Add(this.klimaBox);
             this.Controls.Add(this.klimaLabel);
             this.Controls.Add(this.jazykBox);
             this.Controls.Add(this.jazykLabel);
-            this.Controls.Add(this.labelZpet);
-            this.Controls.Add(this.BackBox);
             this.DoubleBuffered = true;
             this.Name = "KonstantyControl";
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.KonstantyControl_Paint);
-            ((System.ComponentModel.ISupportInitialize)(this.BackBox)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.minTBox)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.maxTBox)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.korekceBox)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.hysterezeBox)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.intervalBox)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pasmoBox)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dobaBox)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.minTBox)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.maxTBox)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.korekceBox)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.telBox)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.BackBox)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -507,12 +518,18 @@ namespace PT32USB
 
         #endregion
 
-        private System.Windows.Forms.PictureBox BackBox;
-        private System.Windows.Forms.Label labelZpet;
         private System.Windows.Forms.Label jazykLabel;
         private System.Windows.Forms.ComboBox jazykBox;
         private System.Windows.Forms.Label klimaLabel;
         private System.Windows.Forms.ComboBox klimaBox;
+        private System.Windows.Forms.Label minTLabel;
+        private System.Windows.Forms.NumericUpDown minTBox;
+        private System.Windows.Forms.Label maxTLabel;
+        private System.Windows.Forms.NumericUpDown maxTBox;
+        private System.Windows.Forms.Label korekceLabel;
+        private System.Windows.Forms.NumericUpDown korekceBox;
+        private System.Windows.Forms.Label udrzbaLabel;
+        private System.Windows.Forms.DateTimePicker udrzbaBox;
         private System.Windows.Forms.Label regulaceLabel;
         private System.Windows.Forms.ComboBox regulaceBox;
         private System.Windows.Forms.Label hysterezeLabel;
@@ -523,17 +540,17 @@ namespace PT32USB
         private System.Windows.Forms.NumericUpDown pasmoBox;
         private System.Windows.Forms.Label dobaLabel;
         private System.Windows.Forms.NumericUpDown dobaBox;
-        private System.Windows.Forms.Label minTLabel;
-        private System.Windows.Forms.NumericUpDown minTBox;
-        private System.Windows.Forms.Label maxTLabel;
-        private System.Windows.Forms.NumericUpDown maxTBox;
-        private System.Windows.Forms.Label korekceLabel;
-        private System.Windows.Forms.NumericUpDown korekceBox;
-        private System.Windows.Forms.Label udrzbaLabel;
-        private System.Windows.Forms.DateTimePicker udrzbaBox;
         private System.Windows.Forms.CheckBox predstihBox;
         private System.Windows.Forms.CheckBox letniBox;
         private System.Windows.Forms.CheckBox lichyBox;
+        private System.Windows.Forms.Label telLabel;
+        private System.Windows.Forms.NumericUpDown telBox;
+        private System.Windows.Forms.Label cisloLabel;
+        private System.Windows.Forms.TextBox cisloBox;
+        private System.Windows.Forms.Label pinLabel;
+        private System.Windows.Forms.TextBox pinBox;
+        private System.Windows.Forms.PictureBox BackBox;
+        private System.Windows.Forms.Label labelZpet;
         private System.Windows.Forms.Label verzeLabel;
         public System.Windows.Forms.Label labelControl82;
         private System.Windows.Forms.Label portLabel;
@@ -542,11 +559,6 @@ namespace PT32USB
         public System.Windows.Forms.Label host_IP;
         private System.Windows.Forms.Label localLabel;
         public System.Windows.Forms.Label localIP;
-        private System.Windows.Forms.Label telLabel;
-        private System.Windows.Forms.NumericUpDown telBox;
-        private System.Windows.Forms.Label cisloLabel;
-        private System.Windows.Forms.TextBox cisloBox;
-        private System.Windows.Forms.Label pinLabel;
-        private System.Windows.Forms.TextBox pinBox;
+        private System.Windows.Forms.CheckBox wifiBox;
     }
 }

@@ -28,7 +28,7 @@ namespace PT32USB
 
         /// <summary>
         /// 0 nepripojeno, 1 GSM, 2 Wi-Fi, 3 LAN. The phone fields belong to type 1 only and the
-        /// Wi-Fi settings to type 2 only.
+        /// Wi-Fi settings (through wifiBox) to type 2 only.
         /// </summary>
         public int typ
         {
@@ -43,7 +43,8 @@ namespace PT32USB
                 cisloBox.Visible = gsm;
                 pinLabel.Visible = gsm;
                 pinBox.Visible = gsm;
-                wifiConfig.Visible = value == 2;
+                wifiBox.Visible = value == 2;
+                if (value != 2) wifiBox.Checked = false;
             }
         }
 
@@ -60,15 +61,16 @@ namespace PT32USB
             zmena = false;
 
             securityControl = new SecurityControl(ref konstanty, ref zmenit);
-            securityControl.Location = new Point(8, 222);
+            securityControl.Location = new Point(12, 152);
             securityControl.SendNewComPass += new EventHandler(securityControl_SendNewComPass);
             securityControl.TestComPass += new EventHandler(securityControl_TestComPass);
             Controls.Add(securityControl);
 
-            // The Wi-Fi settings sit under the security settings; the screen scrolls when they
-            // reach past its bottom edge.
+            // The Wi-Fi settings are as tall as the screen, so wifiBox shows them over the constants
+            // and the security settings.
             wifiConfig = new WifiConfig(ref konstanty, ref zmenit, ref myDevice);
-            wifiConfig.Location = new Point(8, securityControl.Bottom + 5);
+            wifiConfig.Location = new Point(12, 5);
+            wifiConfig.Visible = false;
             Controls.Add(wifiConfig);
 
             typ = 0;
@@ -112,11 +114,10 @@ namespace PT32USB
             if (Visible)
             {
                 KonstantyReSet();
-                securityControl.SecureReSet();
             }
         }
 
-        //nastaveni hodnot z konstant
+        //nastaveni hodnot z konstant (also after a wrong communication password)
         public void KonstantyReSet()
         {
             nacitam = true;
@@ -146,6 +147,7 @@ namespace PT32USB
             host_IP.Text = string.Join(".", konstanty.adresa);
             RegulaceEnable();
             nacitam = false;
+            securityControl.SecureReSet();
         }
 
         #region ovladaci prvky
@@ -172,6 +174,12 @@ namespace PT32USB
             konstanty.CONST_TEL = (int)telBox.Value;
             konstanty.CONST18 = udrzbaBox.Value.ToString("d.M.yyyy", CultureInfo.InvariantCulture);
             zmena = true;
+        }
+
+        private void wifiBox_CheckedChanged(object sender, EventArgs e)
+        {
+            wifiConfig.Visible = wifiBox.Checked;
+            wifiConfig.BringToFront();
         }
 
         // hystereze plati jen pro typ 1, interval a pasmo jen pro PI (typ 2)

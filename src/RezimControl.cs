@@ -951,8 +951,8 @@ namespace PT32USB
             //cislice
             if (byte.TryParse(hodinBox.Text, out vysledek))
             {
-                // Only hours 0 to 12 are accepted. Anything else is replaced by the stored value.
-                if (vysledek >= 0 && vysledek <= 12)
+                // Only hours 0 to 23 are accepted. Anything else is replaced by the stored value.
+                if (vysledek >= 0 && vysledek <= 23)
                 {
                     if (vysledek != modes.hodina)
                     {

@@ -8,7 +8,7 @@ using System.Threading;
 
 namespace PT32USB.Stubs
 {
-    public class ThermostatServer
+    public class ThermostatServer : IDisposable
     {
         public Thermostat Device;
         public int Port;   // 0 = pick a free one; holds the real port after Start
@@ -33,6 +33,11 @@ namespace PT32USB.Stubs
         {
             listener.Stop();
             lock (clients) foreach (TcpClient c in clients) c.Close();
+        }
+
+        public void Dispose()
+        {
+            Stop();
         }
 
         void Accept()
