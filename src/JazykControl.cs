@@ -25,6 +25,7 @@ namespace PT32USB
         /// </summary>
         private void ZmenaJazyka(string language)
         {
+            CultureInfo puvodni = new CultureInfo(konstanty.language);
             konstanty.language = language;
             CultureInfo culture = new CultureInfo(language);
             ComponentResourceManager formResources = new ComponentResourceManager(typeof(Form1));
@@ -38,7 +39,12 @@ namespace PT32USB
                     (control as KonstantyControl).change_language();
                     (control as KonstantyControl).zmena = true;
                 }
-                else if (!(control is UserControl)) formResources.ApplyResources(control, control.Name, culture);
+                else if (!(control is UserControl))
+                {
+                    // A text the program has since changed (status, connect button) stays as it is.
+                    string text = formResources.GetString(control.Name + ".Text", puvodni);
+                    if (text == null || text == control.Text) formResources.ApplyResources(control, control.Name, culture);
+                }
             }
             ComponentResourceManager resources = new ComponentResourceManager(typeof(JazykControl));
             foreach (Control control in Controls)

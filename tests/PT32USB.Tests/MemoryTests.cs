@@ -1,0 +1,80 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
+using FTD2XX_NET;
+using Xunit;
+
+namespace PT32USB.Tests
+{
+    public class MemoryTests
+    {
+        [Fact]
+        public void MemoryIsLoadedIntoARecordFileDrawnAndErased()
+        {
+            using (var app = new App("PT32 USB"))
+            {
+                string seed = Path.Combine(app.Home, "seed.txt");
+                File.WriteAllText(seed, "5.3.2024 14:07 21.5 22.0 1\n5.3.2024 14:09 -3.5 22.5 0\n");
+                FTDI.Device.LoadMemory(seed);
+                Assert.True(App.WaitFor(() => (bool)app.Get("pripojeno") && app.Idle()));
+
+                string records = Path.Combine(app.Home, "records.txt");
+                app.SavePath = records;
+                app.Raise("loadMemory_Click");
+                Assert.True(App.WaitFor(() => File.Exists(records) && app.Idle(), 60), "no record file");
+                Assert.Equal("@050320241407+2152201\n@050320241409-0352250\n", File.ReadAllText(records));
+                Assert.Equal(records, ((Konstanty)app.Get("konstanty")).PATH);
+
+                app.Raise("GraphBox_Click");
+                var chart = app.Do(() => (Chart)App.Field(App.Field(app.Form, "grafControl"), "graphChart"));
+                Assert.True(App.WaitFor(() => app.Do(() => chart.Visible && chart.Series["namerana"].Points.Count == 2)), "not drawn");
+                Assert.Equal(-3.5, app.Do(() => chart.Series["namerana"].Points[1].YValues[0]));
+                Assert.Equal(22.5, app.Do(() => chart.Series["pozadovana"].Points[1].YValues[0]));
+                Assert.Equal(5, app.Do(() => chart.Series["kotel"].Points[0].YValues[0]));
+
+                app.Raise("eraseMemory_Click");
+                Assert.Empty(FTDI.Device.Memory);
+                Assert.Empty(app.Messages);
+            }
+        }
+
+        [Fact]
+        public void RecordFileIsZoomedRestoredAndLeft()
+        {
+            using (var app = new App())
+            {
+                var lines = new StringBuilder();
+                for (int i = 0; i < 30; i++) lines.Append("@0101202510" + i.ToString("D2") + "+2002101\n");
+                string records = Path.Combine(app.Home, "records.txt");
+                File.WriteAllText(records, lines.ToString());
+                Size size = app.Do(() => app.Form.Size);
+                ((Konstanty)app.Get("konstanty")).PATH = records;
+                app.Raise("GraphBox_Click");
+                object graf = app.Get("grafControl");
+                var chart = app.Do(() => (Chart)App.Field(graf, "graphChart"));
+                Assert.True(App.WaitFor(() => app.Do(() => chart.Series["namerana"].Points.Count == 30)), "not drawn");
+
+                MethodInfo zoom = graf.GetType().GetMethod("graphChart_AxisViewChanged", BindingFlags.Instance | BindingFlags.NonPublic);
+                MethodInfo click = graf.GetType().GetMethod("graphChart_MouseClick", BindingFlags.Instance | BindingFlags.NonPublic);
+                app.Do(() =>
+                {
+                    chart.ChartAreas[0].CursorX.SelectionStart = 20;
+                    chart.ChartAreas[0].CursorX.SelectionEnd = 5;
+                    zoom.Invoke(graf, new object[] { chart, new ViewEventArgs() });
+                });
+                Assert.Equal(15, app.Do(() => chart.Series["namerana"].Points.Count));
+                Assert.Equal(new DateTime(2025, 1, 1, 10, 5, 0).ToOADate(), app.Do(() => chart.Series["namerana"].Points[0].XValue));
+                app.Do(() => click.Invoke(graf, new object[] { chart, new MouseEventArgs(MouseButtons.Right, 1, 10, 10, 0) }));
+                Assert.Equal(30, app.Do(() => chart.Series["namerana"].Points.Count));
+
+                app.Do(() => ((PictureBox)App.Field(graf, "BackBox")).GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(App.Field(graf, "BackBox"), new object[] { EventArgs.Empty }));
+                Assert.False(app.Do(() => ((Control)graf).Visible));
+                Assert.Equal(size, app.Do(() => app.Form.Size));
+            }
+        }
+    }
+}
