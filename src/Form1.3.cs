@@ -1924,7 +1924,8 @@ namespace PT32USB
                 sendData(buffer, usbInstall);
                 this.Invoke(new MethodInvoker(delegate () { nacitaniBar.Increment(1); }));
                 // Holiday frame: the return date with the year as an offset from 2000 and a
-                // zero-based month, then hour, minute and the holiday temperature in half degrees.
+                // zero-based month, then hour, minute (minuta holds tens of minutes) and the
+                // holiday temperature in half degrees.
                 // Example: 15 Jan 2025 gives 25, 0, 15.
                 if (rezimy.dovolena == true)
                 {
@@ -1934,7 +1935,7 @@ namespace PT32USB
                     buffer[2] = Convert.ToByte(rezimy.navrat.Month - 1);
                     buffer[3] = Convert.ToByte(rezimy.navrat.Day);
                     buffer[4] = Convert.ToByte(rezimy.hodina);
-                    buffer[5] = Convert.ToByte(rezimy.minuta);
+                    buffer[5] = Convert.ToByte(rezimy.minuta * 10);
                     buffer[6] = Convert.ToByte(rezimy.dteplota * 2);
                     sendData(buffer, usbInstall);
 

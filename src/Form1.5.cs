@@ -1167,7 +1167,7 @@ namespace PT32USB {
 						if(DateTime.TryParseExact(datumak, "d.M.yyyy H:m:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out dataku)) {
 							rezimy.navrat = dataku;
 							rezimy.hodina = Convert.ToByte(hour);
-							rezimy.minuta = Convert.ToByte(minute);
+							rezimy.minuta = Convert.ToByte(minute / 10);
 						}
 					}
 				}

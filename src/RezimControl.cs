@@ -194,9 +194,9 @@ namespace PT32USB
             dteplotaBox.Text = modes.dteplota.ToString("F1");
             // Hours are shown with two digits, for example 7 as "07".
             hodinBox.Text = modes.hodina.ToString("D2");
-            // minuta holds tens of minutes, so a stored 3 is shown as "03" here.
+            // minuta holds tens of minutes, so a stored 3 is shown as "30" here.
             // minutBox_TextChanged reads one- and two-digit entries differently.
-            minutBox.Text = modes.minuta.ToString("D2");
+            minutBox.Text = modes.minuta.ToString("D1") + "0";
 
             // Loading the values into the controls fires their change handlers. Clearing the flag
             // at the end means a plain reload is not reported as a change.

@@ -26,7 +26,7 @@ namespace PT32USB.Tests
                 rezimy.dovolena = true;
                 rezimy.navrat = new DateTime(2026, 12, 24);
                 rezimy.hodina = 18;
-                rezimy.minuta = 30;
+                rezimy.minuta = 3;
             });
             app.Raise("buttonAllData_Click");
             Assert.True(App.WaitFor(() => unit.Holiday && unit.Programs[8][83] == 50, 60), "not written");
@@ -48,7 +48,7 @@ namespace PT32USB.Tests
             Assert.True(rezimy.dovolena);
             Assert.Equal(new DateTime(2027, 1, 2, 7, 10, 0), rezimy.navrat);
             Assert.Equal(7, rezimy.hodina);
-            Assert.Equal(10, rezimy.minuta);
+            Assert.Equal(1, rezimy.minuta);
             Assert.True(App.WaitFor(() => File.ReadAllText(Path.Combine(app.Dir, "Constants.xml")).Contains("<CONST3>32</CONST3>")));
             Assert.Contains("<mteplota>19</mteplota>", File.ReadAllText(Path.Combine(app.Dir, "Modes.xml")));
             Assert.Empty(app.Messages);
