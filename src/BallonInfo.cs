@@ -14,6 +14,9 @@ namespace PT32USB
         public BallonInfo()
         {
             InitializeComponent();
+            // A click on the texts counts as a click on the panel.
+            changeLabel.Click += delegate { OnClick(EventArgs.Empty); };
+            passLabel.Click += delegate { OnClick(EventArgs.Empty); };
             // Starts hidden and appears only through ShowInfo.
             Visible = false;
         }

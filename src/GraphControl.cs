@@ -76,10 +76,11 @@ namespace PT32USB
         
         /// <summary>
         /// A new resource manager per control; any failure, such as an unknown culture code, is
-        /// swallowed and leaves the texts unchanged.
+        /// swallowed and leaves the texts unchanged. A loaded chart stays shown.
         /// </summary>
         public void change_language()
         {      
+             bool nacteno = graphChart.Visible;
              try
              {
                  foreach (Control my in Controls)
@@ -94,6 +95,7 @@ namespace PT32USB
                  }
              }
              catch { }
+             graphChart.Visible = nacteno;
         }
 
         /// <summary>

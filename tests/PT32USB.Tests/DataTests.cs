@@ -77,13 +77,15 @@ namespace PT32USB.Tests
         }
 
         [Fact]
-        public void WithoutUnitBothButtonsAskToConnect()
+        public void WithoutUnitTheDeviceButtonsAskToConnect()
         {
             using (var app = new App())
             {
                 app.Raise("buttonAllData_Click");
                 app.Raise("buttonReadAllData_Click");
-                Assert.True(App.WaitFor(() => app.Messages.Count == 2));
+                app.Raise("loadMemory_Click");
+                app.Raise("eraseMemory_Click");
+                Assert.True(App.WaitFor(() => app.Messages.Count == 4));
                 Assert.All(app.Messages, m => Assert.Equal("You must first connect the device.", m));
             }
         }

@@ -36,9 +36,33 @@ namespace PT32USB.Tests
                 Assert.Equal(22.5, app.Do(() => chart.Series["pozadovana"].Points[1].YValues[0]));
                 Assert.Equal(5, app.Do(() => chart.Series["kotel"].Points[0].YValues[0]));
 
+                Assert.True(App.WaitFor(app.Idle));
                 app.Raise("eraseMemory_Click");
                 Assert.Empty(FTDI.Device.Memory);
                 Assert.Empty(app.Messages);
+            }
+        }
+
+        [Fact]
+        public void MemoryIsLoadedAndErasedOverLan()
+        {
+            using (var server = LanTests.Server())
+            using (var app = new App())
+            {
+                string seed = Path.Combine(app.Home, "seed.txt");
+                File.WriteAllText(seed, "5.3.2024 14:07 21.5 22.0 1\n5.3.2024 14:09 -3.5 22.5 0\n");
+                server.Device.LoadMemory(seed);
+                LanTests.Connect(app, server);
+                Assert.True(App.WaitFor(() => !(bool)app.Get("send_password") && app.Idle()));
+
+                string records = Path.Combine(app.Home, "records.txt");
+                app.SavePath = records;
+                app.Raise("loadMemory_Click");
+                Assert.True(App.WaitFor(() => File.Exists(records) && app.Idle(), 60), "no record file");
+                Assert.Equal("@050320241407+2152201\n@050320241409-0352250\n", File.ReadAllText(records));
+                Assert.True(App.WaitFor(app.Idle));
+                app.Raise("eraseMemory_Click");
+                Assert.Empty(server.Device.Memory);
             }
         }
 
