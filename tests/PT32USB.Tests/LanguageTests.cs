@@ -33,6 +33,7 @@ namespace PT32USB.Tests
                 Assert.Equal(Text(typeof(Form1), "connectLabel.Text", "cs"), app.Do(() => app.Control<Label>("connectLabel").Text));
                 object rezim = app.Get("rezimControl");
                 Assert.Equal(Text(typeof(RezimControl), "rezimLabel.Text", "cs"), app.Do(() => ((Label)App.Field(rezim, "rezimLabel")).Text));
+                Assert.Equal(Text(typeof(RezimControl), "rezimBox.Items", "cs"), app.Do(() => ((ComboBox)App.Field(rezim, "rezimBox")).Items[0]));
             }
         }
 

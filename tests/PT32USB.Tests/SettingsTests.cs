@@ -149,12 +149,12 @@ namespace PT32USB.Tests
                 Assert.Equal("secret12", konstanty.GetAPPaswd());
                 Assert.Equal(5001, konstanty.port);
                 Assert.True(konstanty.WifiAC);
-                Assert.True(App.WaitFor(() => File.ReadAllText(Path.Combine(app.Dir, "Constants.xml")).Contains("<SSID>Thermo AP</SSID>")));
+                Assert.True(App.WaitFor(() => File.ReadAllText(Path.Combine(app.Dir, "Constants.xml")).Contains("<SSID>Thermo AP</SSID>")), "not saved");
 
                 // While a read runs, both Wi-Fi exchanges are refused and leave odesilam false.
                 app.Messages.Clear();
                 app.Raise("buttonReadAllData_Click");
-                Assert.True(App.WaitFor(() => (bool)app.Get("thAllReadStarted")));
+                Assert.True(App.WaitFor(() => (bool)app.Get("thAllReadStarted")), "no read");
                 app.Do(() =>
                 {
                     Screen.Get<Button>(w, "connectButton").PerformClick();
@@ -163,7 +163,7 @@ namespace PT32USB.Tests
                     Screen.Get<Button>(w, "searchButton").PerformClick();
                     Assert.False(w.odesilam);
                 });
-                Assert.True(App.WaitFor(() => app.Messages.Count == 2));
+                Assert.True(App.WaitFor(() => app.Messages.Count == 2), string.Join("|", app.Messages));
                 Assert.All(app.Messages, m => Assert.Equal("At present is running communication with the thermostat.", m));
                 Assert.True(App.WaitFor(app.Idle, 60), "read did not finish");
             }
