@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -104,7 +105,8 @@ namespace PT32USB.Tests
     {
         static WifiConfig Open(App app)
         {
-            Screen.Connected(app);
+            // The first cycle reads the unit's Wi-Fi settings back; the screen is used after it.
+            Assert.True(App.WaitFor(() => (bool)app.Get("pripojeno") && !(bool)app.Get("nastaveni_wifi") && app.Idle(), 60), "not connected");
             app.Raise("KonstantyBox_Click");
             return app.Do(() =>
             {
@@ -149,14 +151,23 @@ namespace PT32USB.Tests
                 Assert.Equal("secret12", konstanty.GetAPPaswd());
                 Assert.Equal(5001, konstanty.port);
                 Assert.True(konstanty.WifiAC);
-                Assert.True(App.WaitFor(() => File.ReadAllText(Path.Combine(app.Dir, "Constants.xml")).Contains("<SSID>Thermo AP</SSID>")), "not saved");
+                Assert.True(App.WaitFor(() => File.ReadAllText(Path.Combine(app.Dir, "Constants.xml")).Contains("<SSID>Thermo AP</SSID>") && app.Idle()), "not saved");
 
-                // While a read runs, both Wi-Fi exchanges are refused and leave odesilam false.
+                // Test on the Wi-Fi unit makes the next cycle check the typed password; while that
+                // cycle runs, both Wi-Fi exchanges are refused and leave odesilam false.
                 app.Messages.Clear();
-                app.Raise("buttonReadAllData_Click");
-                Assert.True(App.WaitFor(() => (bool)app.Get("thAllReadStarted")), "no read");
+                Assert.True((bool)app.Get("zle_heslo"));
+                app.Raise("KonstantyBox_Click");
                 app.Do(() =>
                 {
+                    object security = App.Field(App.Field(app.Form, "konstantyControl"), "securityControl");
+                    Screen.Get<TextBox>(security, "passBox").Text = unit.Password;
+                    Screen.Get<Button>(security, "testComPass").PerformClick();
+                });
+                Assert.True(App.WaitFor(() => (bool)app.Get("thAllWriteStarted"), 10), "no cycle");
+                app.Do(() =>
+                {
+                    Assert.True(w.Visible);
                     Screen.Get<Button>(w, "connectButton").PerformClick();
                     Assert.False(w.odesilam);
                     Screen.Get<RadioButton>(w, "rucniRadio").Checked = true;
@@ -165,7 +176,7 @@ namespace PT32USB.Tests
                 });
                 Assert.True(App.WaitFor(() => app.Messages.Count == 2), string.Join("|", app.Messages));
                 Assert.All(app.Messages, m => Assert.Equal("At present is running communication with the thermostat.", m));
-                Assert.True(App.WaitFor(app.Idle, 60), "read did not finish");
+                Assert.True(App.WaitFor(() => !(bool)app.Get("zle_heslo") && app.Idle(), 20), "password not accepted");
             }
         }
 
@@ -184,8 +195,8 @@ namespace PT32USB.Tests
                     Assert.False(w.odesilam);
                     var list = Screen.Get<ListView>(w, "wifiSeznamBox");
                     Assert.Equal(new[] { "Home", "Office", "Cafe", "(hidden network)" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
-                    Assert.Equal(new[] { 4, 3, 0, 4 }, Screen.Get<System.Collections.Generic.List<int>>(w, "listKodov"));
-                    Assert.Equal(new[] { 3 }, Screen.Get<System.Collections.Generic.List<int>>(w, "listSkrytychSiti"));
+                    Assert.Equal(new[] { 4, 3, 0, 4 }, Screen.Get<List<int>>(w, "listKodov"));
+                    Assert.Equal(new[] { 3 }, Screen.Get<List<int>>(w, "listSkrytychSiti"));
 
                     // A hidden network asks for its name and shows its security code.
                     list.Items[3].Selected = true;
