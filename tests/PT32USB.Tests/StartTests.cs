@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Xunit;
@@ -53,8 +55,11 @@ namespace PT32USB.Tests
                     new[] { "KonstantyBox_Click", "konstantyControl" }, new[] { "JazykBox_Click", "jazykControl" }, new[] { "GraphBox_Click", "grafControl" } })
                 {
                     app.Raise(tile[0]);
-                    Assert.True(app.Do(() => ((Control)App.Field(app.Form, tile[1])).Visible), tile[1]);
-                    app.Do(() => ((Control)App.Field(app.Form, tile[1])).Visible = false);
+                    var screen = app.Do(() => (Control)App.Field(app.Form, tile[1]));
+                    Assert.True(app.Do(() => screen.Visible), tile[1]);
+                    app.Do(() => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(App.Field(screen, "BackBox"), new object[] { EventArgs.Empty }));
+                    Assert.False(app.Do(() => screen.Visible), tile[1]);
                 }
             }
         }
