@@ -95,6 +95,12 @@ namespace PT32USB.Tests
                 app.Do(() => click.Invoke(graf, new object[] { chart, new MouseEventArgs(MouseButtons.Right, 1, 10, 10, 0) }));
                 Assert.Equal(30, app.Do(() => chart.Series["namerana"].Points.Count));
 
+                // Print opens the preview of the page.
+                MethodInvoker print = () => graf.GetType().GetMethod("printBox_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(graf, new object[] { null, EventArgs.Empty });
+                app.Do(() => app.Form.BeginInvoke(print));
+                Assert.True(App.WaitFor(() => app.Do(() => ((Form)App.Field(graf, "printPreviewDialog")).Visible), 10), "no preview");
+                app.Do(() => ((Form)App.Field(graf, "printPreviewDialog")).Close());
+
                 app.Do(() => ((PictureBox)App.Field(graf, "BackBox")).GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(App.Field(graf, "BackBox"), new object[] { EventArgs.Empty }));
                 Assert.False(app.Do(() => ((Control)graf).Visible));
                 Assert.Equal(size, app.Do(() => app.Form.Size));
