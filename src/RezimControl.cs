@@ -77,10 +77,9 @@ namespace PT32USB
                 dovolenaBox.Items[0] = (string)compRes.GetString("dovolenaBox.Items", new CultureInfo(culture));
                 dovolenaBox.Items[1] = (string)compRes.GetString("dovolenaBox.Items1", new CultureInfo(culture));
                 // The mode and program combos are reloaded the same way.
-                for (int i = 0; i < rezimBox.Items.Count; i++)
-                    rezimBox.Items[i] = compRes.GetString("rezimBox.Items" + (i == 0 ? "" : i.ToString()), new CultureInfo(culture));
-                for (int i = 0; i < programBox.Items.Count; i++)
-                    programBox.Items[i] = compRes.GetString("programBox.Items" + (i == 0 ? "" : i.ToString()), new CultureInfo(culture));
+                foreach (ComboBox box in new ComboBox[] { rezimBox, programBox })
+                    for (int i = 0; i < box.Items.Count; i++)
+                        box.Items[i] = compRes.GetString(box.Name + ".Items" + (i == 0 ? "" : i.ToString()), new CultureInfo(culture));
             }
             catch { }
         }
