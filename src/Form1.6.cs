@@ -149,8 +149,7 @@ namespace PT32USB
                                     EEdata_read = false; thEERead.Abort(); return;
                                 }
                             }
-                            else
-                                dataLine[o] = inp[i + o];
+                            dataLine[o] = inp[i + o];
                         }
                     }
                     graphDataLine(ref str, dataLine);
@@ -285,8 +284,7 @@ namespace PT32USB
                                                 EEdata_read = false; thEERead.Abort(); return;
                                             }
                                         }
-                                        else
-                                            dataLine[o] = inp[i + o];
+                                        dataLine[o] = inp[i + o];
                                     }
                                     else//nedostal jsem konec/chybu => ukoncime/ulozime co dostaneme
                                     {

@@ -44,13 +44,16 @@ namespace PT32USB
         private bool show_first = true;  
         public String path = "";
         /// <summary>
-        /// Setting the path starts pathTimer, which later triggers the file load; assigning path
-        /// directly skips that.
+        /// Setting the path empties the lists and starts pathTimer, which later triggers the file
+        /// load; assigning path directly skips that.
         /// </summary>
         public string file_path
         {
             set
             {
+                this.namerana.Clear();
+                this.pozadovana.Clear();
+                this.kotel.Clear();
                 this.path = value;
                 this.pathTimer.Start();
             }
@@ -633,8 +636,8 @@ namespace PT32USB
 
         /// <summary>
         /// Loads the record file only when both lists are empty, so a file is parsed once until
-        /// openButton_Click clears them. With no path set, the user is asked, and a Yes only sets
-        /// nacist for an outside caller to act on.
+        /// openButton_Click or file_path clears them. With no path set, the user is asked, and a
+        /// Yes only sets nacist for an outside caller to act on.
         /// </summary>
         private void GraphControl_check()
         {
@@ -671,7 +674,7 @@ namespace PT32USB
                         try
                         {
                             // kotel is not cleared here, unlike the other two lists; it relies on
-                            // openButton_Click having emptied it.
+                            // openButton_Click or file_path having emptied it.
                             while (!sr.EndOfStream)
                             {
                                 String line = sr.ReadLine();

@@ -18,7 +18,7 @@ namespace PT32USB.Tests
             using (var app = new App("PT32 USB"))
             {
                 string seed = Path.Combine(app.Home, "seed.txt");
-                File.WriteAllText(seed, "5.3.2024 14:07 21.5 22.0 1\n5.3.2024 14:09 -3.5 22.5 0\n");
+                File.WriteAllText(seed, "5.3.2024 14:07 21.5 22.0 1\n5.3.2024 14:09 -3.5 22.5 0\n5.3.2024 14:35 21.5 17.5 1\n");
                 FTDI.Device.LoadMemory(seed);
                 Assert.True(App.WaitFor(() => (bool)app.Get("pripojeno") && app.Idle()));
 
@@ -26,12 +26,12 @@ namespace PT32USB.Tests
                 app.SavePath = records;
                 app.Raise("loadMemory_Click");
                 Assert.True(App.WaitFor(() => File.Exists(records) && app.Idle(), 60), "no record file");
-                Assert.Equal("@050320241407+2152201\n@050320241409-0352250\n", File.ReadAllText(records));
+                Assert.Equal("@050320241407+2152201\n@050320241409-0352250\n@050320241435+2151751\n", File.ReadAllText(records));
                 Assert.Equal(records, ((Konstanty)app.Get("konstanty")).PATH);
 
                 app.Raise("GraphBox_Click");
                 var chart = app.Do(() => (Chart)App.Field(App.Field(app.Form, "grafControl"), "graphChart"));
-                Assert.True(App.WaitFor(() => app.Do(() => chart.Visible && chart.Series["namerana"].Points.Count == 2)), "not drawn");
+                Assert.True(App.WaitFor(() => app.Do(() => chart.Visible && chart.Series["namerana"].Points.Count == 3)), "not drawn");
                 Assert.Equal(-3.5, app.Do(() => chart.Series["namerana"].Points[1].YValues[0]));
                 Assert.Equal(22.5, app.Do(() => chart.Series["pozadovana"].Points[1].YValues[0]));
                 Assert.Equal(5, app.Do(() => chart.Series["kotel"].Points[0].YValues[0]));
@@ -39,6 +39,13 @@ namespace PT32USB.Tests
                 Assert.True(App.WaitFor(app.Idle));
                 app.Raise("eraseMemory_Click");
                 Assert.Empty(FTDI.Device.Memory);
+
+                // A second load from the graph screen draws the new records.
+                File.WriteAllText(seed, "6.3.2024 8:00 19.0 20.0 0\n");
+                FTDI.Device.LoadMemory(seed);
+                app.SavePath = Path.Combine(app.Home, "records2.txt");
+                app.Do(() => ((Button)App.Field(App.Field(app.Form, "grafControl"), "nacistButton")).PerformClick());
+                Assert.True(App.WaitFor(() => app.Do(() => chart.Series["namerana"].Points.Count == 1 && chart.Series["namerana"].Points[0].YValues[0] == 19.0), 60), "old records drawn");
                 Assert.Empty(app.Messages);
             }
         }
@@ -50,7 +57,7 @@ namespace PT32USB.Tests
             using (var app = new App())
             {
                 string seed = Path.Combine(app.Home, "seed.txt");
-                File.WriteAllText(seed, "5.3.2024 14:07 21.5 22.0 1\n5.3.2024 14:09 -3.5 22.5 0\n");
+                File.WriteAllText(seed, "5.3.2024 14:07 21.5 22.0 1\n5.3.2024 14:09 -3.5 22.5 0\n5.3.2024 14:35 21.5 17.5 1\n");
                 server.Device.LoadMemory(seed);
                 LanTests.Connect(app, server);
                 Assert.True(App.WaitFor(() => !(bool)app.Get("send_password") && app.Idle()));
@@ -59,7 +66,7 @@ namespace PT32USB.Tests
                 app.SavePath = records;
                 app.Raise("loadMemory_Click");
                 Assert.True(App.WaitFor(() => File.Exists(records) && app.Idle(), 60), "no record file");
-                Assert.Equal("@050320241407+2152201\n@050320241409-0352250\n", File.ReadAllText(records));
+                Assert.Equal("@050320241407+2152201\n@050320241409-0352250\n@050320241435+2151751\n", File.ReadAllText(records));
                 Assert.True(App.WaitFor(app.Idle));
                 app.Raise("eraseMemory_Click");
                 Assert.Empty(server.Device.Memory);
