@@ -81,7 +81,7 @@ namespace PT32USB
                 case 5: denT = p.sobotaT; denC = p.sobotaC; break;
                 default: denT = p.nedeleT; denC = p.nedeleC; break;
             }
-            decimal minT = (decimal)konstanty.CONST2, maxT = (decimal)konstanty.CONST3;
+            decimal minT = (decimal)konstanty.CONST2, maxT = Math.Max(minT, (decimal)konstanty.CONST3);
             for (int i = 0; i < 6; i++)
             {
                 hodiny[i].Value = Math.Min(denC[i] / 10, 23);

@@ -4,8 +4,8 @@ using System.Windows.Forms;
 namespace PT32USB
 {
     /// <summary>
-    /// Text box for an IPv4 address: whatever is set or typed becomes four numbers a.b.c.d
-    /// (0..255 each) when Text is set and when the box is left, before the Leave handlers run.
+    /// Text box for an IPv4 address: whatever is set or typed becomes four numbers a.b.c.d, their
+    /// values as typed, when Text is set and when the box is left, before the Leave handlers run.
     /// </summary>
     public class IPTextBox : TextBox
     {
@@ -34,7 +34,7 @@ namespace PT32USB
             base.OnLeave(e);
         }
 
-        //ctyri cisla 0..255 oddelena teckou, chybejici nebo necitelne casti jsou 0
+        //ctyri cisla oddelena teckou, chybejici nebo necitelne casti jsou 0
         private static string Uprav(string text)
         {
             string[] casti = (text ?? "").Split('.');
@@ -42,7 +42,6 @@ namespace PT32USB
             for (int i = 0; i < 4 && i < casti.Length; i++)
             {
                 int.TryParse(casti[i].Trim(), out cisla[i]);
-                cisla[i] = Math.Max(0, Math.Min(255, cisla[i]));
             }
             return string.Join(".", cisla);
         }

@@ -19,7 +19,7 @@ namespace PT32USB
         #region ostatné
 
         private bool isRed;
-        private bool old;
+        private bool old = true;
 
         public string newComPass
         {
@@ -246,7 +246,7 @@ namespace PT32USB
             {
                 isRed = false;
                 // Restores the pre-invalid state; if the text was valid from the start, old is
-                // still false and sending stays disabled.
+                // still true and sending is allowed.
                 sendSecPass.Enabled = old;
                 testComPass.Enabled = true;
                 passBox.BackColor = Color.Lime;

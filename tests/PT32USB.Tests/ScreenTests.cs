@@ -169,6 +169,12 @@ namespace PT32USB.Tests
                     Screen.Get<NumericUpDown>(e, "minBox6").Value = 50;
                     Screen.Type(e, "teplBox6", "3");
                     Screen.Get<Button>(e, "okButton").PerformClick();
+
+                    // A minimum saved above the maximum still opens the day.
+                    konstanty.CONST2 = 30;
+                    konstanty.CONST3 = 20;
+                    Screen.On(Screen.Get<DayButton>(s, "soButton"), "Click");
+                    Assert.True(e.Visible);
                 });
                 Assert.Equal(new byte[] { 40, 70, 210, 210, 210, 235 }, programy[4].nedeleC);
                 Assert.Equal(new byte[] { 60, 42, 36, 36, 36, 16 }, programy[4].nedeleT);

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
+using System.Xml.Serialization;
 using FTD2XX_NET;
 using Xunit;
 
@@ -57,7 +58,12 @@ namespace PT32USB.Tests
         public void NewComPasswordIsTheOneTheNextLanLoginSendsAndTestChecksIt()
         {
             using (var server = LanTests.Server("654321"))
-            using (var app = new App())
+            using (var app = new App(prepare: dir =>
+            {
+                // A valid password saved before this start.
+                using (var w = new StreamWriter(Path.Combine(dir, "Constants.xml")))
+                    new XmlSerializer(typeof(Konstanty)).Serialize(w, new Konstanty { com_pass = "111111" });
+            }))
             {
                 var konstanty = (Konstanty)app.Get("konstanty");
                 app.Raise("KonstantyBox_Click");
@@ -66,6 +72,7 @@ namespace PT32USB.Tests
                     object s = App.Field(app.Form, "konstantyControl");
                     object security = App.Field(s, "securityControl");
                     Screen.Get<TextBox>(security, "passBox").Text = "654321";
+                    Assert.True(Screen.Get<Button>(security, "sendSecPass").Enabled);
                     Screen.Get<Button>(security, "sendSecPass").PerformClick();
                     Screen.On(Screen.Get<PictureBox>(s, "BackBox"), "Click");
                 });
@@ -85,6 +92,7 @@ namespace PT32USB.Tests
                 // After a read the password notice shows; its click opens the password group.
                 app.Raise("buttonReadAllData_Click");
                 Assert.True(App.WaitFor(() => app.Do(() => app.Control<BallonInfo>("ballonInfo1").Visible)), "no password notice");
+                Assert.Equal("Communication password.", app.Do(() => Screen.Get<Label>(app.Get("ballonInfo1"), "passLabel").Text));
                 Assert.True(App.WaitFor(app.Idle));
                 Assert.False((bool)app.Get("zle_heslo"));
                 Assert.Empty(app.Messages);
@@ -208,6 +216,9 @@ namespace PT32USB.Tests
                     Assert.True(Screen.Get<Button>(w, "connectButton").Enabled);
                     Assert.False(Screen.Get<TextBox>(w, "ssidB").Visible);
                     Screen.Get<CheckBox>(w, "dhcpBox").Checked = false;
+                    string stored = string.Join(".", konstanty.adresa);
+                    Screen.Type(w, "ipBox", "300.1.1.1");
+                    Assert.Equal(stored, Screen.Get<TextBox>(w, "ipBox").Text);
                     Screen.Type(w, "ipBox", "192.168.5.20");
                     Screen.Type(w, "maskaBox", "255.255.0.0");
                     Screen.Type(w, "branaBox", "192.168.5.1");
