@@ -52,7 +52,7 @@ namespace PT32USB.Tests
                     info.Close();
                     return text;
                 });
-                Assert.Equal(Text(typeof(InfoForm), "versionLabel.Text", "pl") + " " + Application.ProductVersion, version);
+                Assert.Equal(Text(typeof(InfoForm), "versionLabel.Text", "pl") + " " + typeof(Form1).Assembly.GetName().Version.ToString(3), version);
             }
         }
     }

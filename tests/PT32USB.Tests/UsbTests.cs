@@ -1,5 +1,7 @@
+using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using System.Xml.Serialization;
 using FTD2XX_NET;
 using Xunit;
 
@@ -34,11 +36,18 @@ namespace PT32USB.Tests
         [Fact]
         public void WifiUnitShowsItsAddressAndWifiSettings()
         {
-            using (var app = new App("PT32 WIFI"))
+            using (var app = new App("PT32 WIFI", dir =>
+            {
+                using (var w = new StreamWriter(Path.Combine(dir, "Constants.xml")))
+                    new XmlSerializer(typeof(Konstanty)).Serialize(w, new Konstanty { language = "pl" });
+            }))
             {
                 Connected(app);
                 Assert.Equal(2, (int)app.Get("typ"));
-                Assert.EndsWith(", IP: 192.168.1.50", app.Do(() => app.Control<Label>("connectLabel").Text));
+                var label = app.Control<Label>("connectLabel");
+                Assert.EndsWith(", IP: 192.168.1.50", app.Do(() => label.Text));
+                // The longest language's status line shows whole.
+                Assert.True(app.Do(() => TextRenderer.MeasureText(label.Text, label.Font, new Size(label.Width, 0), TextFormatFlags.WordBreak).Height <= label.Height));
                 Assert.True(App.WaitFor(() => ((Konstanty)app.Get("konstanty")).port == 5000));
                 Assert.True(App.WaitFor(() => app.Do(() => app.Control<TextBox>("portBox").Text) == "5000"));
             }
