@@ -14,28 +14,8 @@ namespace PT32USB
         /// </summary>
         private void searchButton_Click(object sender, EventArgs e)
         {
-            CanComm();
-            if (result == false)
-            {
-                String hlaska = "";
-                switch (konstanty.language)
-                {
-                    case "cs":
-                        hlaska = "Právě probíhá komunikace s termostatem.\nOpakujte operaci po jejím dokončení.";
-                        break;
-                    case "en":
-                        hlaska = "At present is running communication with the thermostat.";
-                        break;
-                    case "de":
-                        hlaska = "Kommunikation mit dem Thermostat läuft gerade.";
-                        break;
-                    case "pl":
-                        hlaska = "Teraz trwa komunikacja z termostatem.";
-                        break;
-                }
-                MessageBox.Show(hlaska);
+            if (ObsazenaKomunikace())
                 return;
-            }
             odesilam = true;
             try
             {

@@ -112,6 +112,37 @@ namespace PT32USB
         }
 
         /// <summary>
+        /// Subscribers to CanCommunication set result. false means another exchange with the
+        /// thermostat is running: only a message is shown and the caller sends nothing.
+        /// </summary>
+        private bool ObsazenaKomunikace()
+        {
+            CanComm();
+            if (result == false)
+            {
+                String hlaska = "";
+                switch (konstanty.language)
+                {
+                    case "cs":
+                        hlaska = "Právě probíhá komunikace s termostatem.\nOpakujte operaci po jejím dokončení.";
+                        break;
+                    case "en":
+                        hlaska = "At present is running communication with the thermostat.";
+                        break;
+                    case "de":
+                        hlaska = "Kommunikation mit dem Thermostat läuft gerade.";
+                        break;
+                    case "pl":
+                        hlaska = "Teraz trwa komunikacja z termostatem.";
+                        break;
+                }
+                MessageBox.Show(hlaska);
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>
         /// The address, gateway and DNS loops use the length of adresa for all three arrays, so the
         /// arrays are expected to have the same length.
         /// </summary>
@@ -163,28 +194,8 @@ namespace PT32USB
             
             
 
-            // Subscribers to CanCommunication set result. false means another exchange with the
-            // thermostat is running, so nothing is sent and only a message is shown.
-            CanComm();
-            if (result == false)
+            if (ObsazenaKomunikace())
             {
-                String hlaska = "";
-                switch (konstanty.language)
-                {
-                    case "cs":
-                        hlaska = "Právě probíhá komunikace s termostatem.\nOpakujte operaci po jejím dokončení.";
-                        break;
-                    case "en":
-                        hlaska = "At present is running communication with the thermostat.";
-                        break;
-                    case "de":
-                        hlaska = "Kommunikation mit dem Thermostat läuft gerade.";
-                        break;
-                    case "pl":
-                        hlaska = "Teraz trwa komunikacja z termostatem.";
-                        break;
-                }
-                MessageBox.Show(hlaska);
                 odesilam = false;
                 return;
             }
