@@ -687,7 +687,7 @@ namespace PT32USB
                                 cas++;
                                 System.Threading.Thread.Sleep(20);
                                 myDevice.GetRxBytesAvailable(ref nBytes);
-                            } while (nBytes != max && cas < 1000);
+                            } while (nBytes < max && cas < 1000);
                             myDevice.GetRxBytesAvailable(ref nBytes);
                             inBuffer = new byte[nBytes];
                             myDevice.Read(inBuffer, nBytes, ref nBytes);
@@ -1265,10 +1265,9 @@ namespace PT32USB
                             {
                                 nBytes2 = 128;
                                 Byte[] inBuffer = new byte[nBytes2];
-                                connectStream.Read(inBuffer, 0, (int)nBytes2);
+                                nBytes2 = connectStream.Read(inBuffer, 0, (int)nBytes2);
 
-                                // nBytes2 is the fixed buffer size here, not the count received,
-                                // so this test always passes. Unreceived bytes read as 0.
+                                // nBytes2 is the count received.
                                 if (nBytes2 > 7)
                                 {
                                     if (inBuffer[0] == 5)
@@ -1344,7 +1343,7 @@ namespace PT32USB
                                 {
                                     nBytes2 = 128;
                                     Byte[] inBuffer = new byte[nBytes2];
-                                    connectStream.Read(inBuffer, 0, inBuffer.Length);
+                                    nBytes2 = connectStream.Read(inBuffer, 0, inBuffer.Length);
                                     double pp = 0;
                                     if (nBytes2 > 0 && inBuffer[0] == 0xFE && nBytes2 > 10)
                                     {
@@ -1515,7 +1514,7 @@ namespace PT32USB
                         {
                             nBytes2 = 128;
                             inBuffer = new byte[nBytes2];
-                            connectStream.Read(inBuffer, 0, (int)nBytes2);
+                            nBytes2 = connectStream.Read(inBuffer, 0, (int)nBytes2);
                             if ((nBytes2 > 7) && inBuffer[0] == 5)
                             {
                                 Double aktualniTep = Convert.ToDouble(inBuffer[1]);
@@ -1587,7 +1586,7 @@ namespace PT32USB
                             {
                                 nBytes2 = 128;
                                 inBuffer = new byte[nBytes2];
-                                connectStream.Read(inBuffer, 0, inBuffer.Length);
+                                nBytes2 = connectStream.Read(inBuffer, 0, inBuffer.Length);
                                 if (nBytes2 > 0 && inBuffer[0] == 0xFE && nBytes2 > 10)
                                 {
                                     int size = inBuffer[8];
@@ -2009,7 +2008,7 @@ namespace PT32USB
                         buffer[2] = (byte)'M';
                         buffer[3] = Convert.ToByte(konstanty.CONSTDoba);
                         sendData(buffer, usbInstall);
-                        this.Invoke(new MethodInvoker(delegate () { nacitaniBar.Increment(2); }));
+                        this.Invoke(new MethodInvoker(delegate () { nacitaniBar.Increment(3); }));
                         break;
                     case 2:
                         buffer[3] = (byte)'P';

@@ -85,8 +85,8 @@ namespace PT32USB
                         {
                             readBts = 128;
                             var rb = new byte[readBts];
-                            connectStream.Read(rb, 0, (int)readBts);
-                            // readBts is set to 128 above, so this check always passes.
+                            readBts = (uint)connectStream.Read(rb, 0, (int)readBts);
+                            // Only the bytes that arrived count; a shorter reply leaves 255.
                             if (readBts >= 6)
                             {
                                 if (rb[0] == 5 && rb[2] == K1 && rb[3] == K2) tp = rb[5];

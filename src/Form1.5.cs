@@ -47,10 +47,10 @@ namespace PT32USB {
 			#region progress bar - nastavi hodnoty max a value progress baru
 
 			int zaloha_nacitani = 0;
-			// The progress bar maximum is 26 steps plus 2 for USB or 3 for the network. It should
+			// The progress bar maximum is 27 steps plus 3 for USB or 3 for the network. It should
 			// stay in step with the number of Increment calls below.
-			int pocet_odesilanych_dat = 26;
-			if(pripojeno) pocet_odesilanych_dat += 2;
+			int pocet_odesilanych_dat = 27;
+			if(pripojeno) pocet_odesilanych_dat += 3;
 			else pocet_odesilanych_dat += 3;
 
 			Invoke(new MethodInvoker(delegate() {
@@ -343,7 +343,7 @@ namespace PT32USB {
 							Thread.Sleep(20);
 							myDevice.GetRxBytesAvailable(ref countR);
 
-						} while(countR != lenM && counter < 1000);
+						} while(countR < lenM && counter < 1000);
 
 						myDevice.GetRxBytesAvailable(ref countR);
 
@@ -470,10 +470,9 @@ namespace PT32USB {
 						if(connectStream.DataAvailable) {
 							countR = 128;
 							inData = new byte[countR];
-							connectStream.Read(inData, 0, inData.Length);
+							countR = connectStream.Read(inData, 0, inData.Length);
 
-							// countR is always 128 here, so the length checks pass whatever was
-							// actually received. Unread positions stay zero.
+							// countR is the count received.
 							if(countR>0 && inData[0] == 0xFE && countR > 10) {
 
 								int value = inData[8];
@@ -505,7 +504,7 @@ namespace PT32USB {
 						if(connectStream.DataAvailable) {
 							countR = 128;
 							inData = new byte[countR];
-							connectStream.Read(inData, 0, countR);
+							countR = connectStream.Read(inData, 0, countR);
 
 							if(countR > 7 && inData[0] == 0x05) {
 
@@ -935,19 +934,17 @@ namespace PT32USB {
 						if(connectStream.DataAvailable) {
 							countR = 91;
 							inData = new byte[countR];
-							// The reply is read in chunks of 32 + 32 + 27 = 91 bytes. Each Read
-							// may return fewer bytes than requested.
-							connectStream.Read(inData, 0, 32);
-							connectStream.Read(inData, 32, 32);
-							connectStream.Read(inData, 64, 27);
+							// The reply is read until all 91 bytes are there or the stream ends.
+							for(int k = 0, n = 1; k < 91 && n > 0; k += n)
+								n = connectStream.Read(inData, k, 91 - k);
 						}
 					}
 
 					if(inData != null) {
 						if(inData.Length >= 91) {
-							// This throws only when all four trailer bytes differ from the
+							// This throws when any of the four trailer bytes differs from the
 							// expected 0xFD 0xFE 0x0D 0x0A.
-							if(inData[90] != 0x0A && inData[89] != 0x0D && inData[88] != 0xFE && inData[87] != 0xFD) {
+							if(inData[90] != 0x0A || inData[89] != 0x0D || inData[88] != 0xFE || inData[87] != 0xFD) {
 								throw new Exception();
 							}
 
@@ -1172,7 +1169,7 @@ namespace PT32USB {
 					}
 				}
 
-				// These flags are set only if nothing above threw, because the catch discards any
+				// These flags are set only if nothing above threw, because the catch shows the
 				// error and leaves all_loaded unset.
 				rezimControl.zmena = true;
 				programyControl.zmena = true;
@@ -1180,8 +1177,8 @@ namespace PT32USB {
 				konstantyControl.zmena = true;
 				all_loaded = true;
 			}
-			catch {
-
+			catch(Exception ex) {
+				MessageBox.Show(ex.Message);
 			}
 			#endregion
 

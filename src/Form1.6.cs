@@ -178,7 +178,7 @@ namespace PT32USB
                 int lenghtData = 0, numData = 0;
                 byte[] inp = null;
 
-                int readTimeout = 500;
+                int readTimeout = connectStream.ReadTimeout;
                 try
                 {
                     connectStream.Write(readBuffer, 0, readBuffer.Length);
@@ -188,7 +188,8 @@ namespace PT32USB
                     {
                         num = 8;//8 znaku tam musi byt, 6 je hlavicka a 2 je velikost dat
                         inp = new byte[num];
-                        connectStream.Read(inp, 0, (int)num);//cteni bylo bez timeoutu
+                        for (int k = 0, n = 1; k < num && n > 0; k += n)
+                            n = connectStream.Read(inp, k, (int)num - k);//cteni do 8 znaku
                         //ted mam prvnich 8 znaku
                         if (inp[0] == (byte)254 && inp[7] == (byte)35 && ((inp[1] << 16) | (inp[2] << 8) | inp[3]) > 7)//test zda jsem dostal data
                         {
@@ -237,7 +238,7 @@ namespace PT32USB
                                 if (k6 == 0)
                                     pocet_chyb++;
                                 j = 0;
-                            } while (numData < (lenghtData - 1) && pocet_chyb < 100);
+                            } while (numData < lenghtData && pocet_chyb < 100);
                             connectStream.ReadTimeout = readTimeout;
 
                             this.Invoke((MethodInvoker)delegate
@@ -315,6 +316,8 @@ namespace PT32USB
                 }
                 catch (IOException e)
                 {
+                    connectStream.ReadTimeout = readTimeout;
+                    this.Invoke((MethodInvoker)delegate { nacitaniBar.Visible = false; nacitaniBar.Value = 0; grafControl.NactiBarVisible(false); grafControl.NactiBarValue(0); });
                     MessageBox.Show(e.Message + "\n" + numData.ToString() + " == " + lenghtData.ToString());
                     if (thAllRead != null)
                     {

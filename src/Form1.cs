@@ -740,6 +740,8 @@ namespace PT32USB
                 catch (Exception exc)
                 {
                     Cursor.Current = Cursors.Default;
+                    if (tcpclnt != null && !tcpConnect)
+                        tcpclnt.Close();
                     MessageBox.Show(ip_format + debugstring.ToString() + popis + exc.Message);
                 }
             }
@@ -820,9 +822,9 @@ namespace PT32USB
                         {
                         }
                 }
-                // tcpclnt is dereferenced without a null check. This branch runs only with
-                // tcpConnect set, which the connect path sets only after creating tcpclnt.
-                if (tcpclnt.Connected)
+                // The stream and the client are closed also when the other side has already
+                // dropped the connection.
+                if (tcpclnt != null)
                 {
                     connectStream.Close();
                     tcpclnt.Close();
@@ -946,6 +948,7 @@ namespace PT32USB
                             retans = new byte[length];
                             connectStream.Read(retans, 0, length);
                         }
+                        retans = null;
 
                         connectStream.Write(req_erase, 0, req_erase.Length);
                         connectStream.Flush();
@@ -958,15 +961,15 @@ namespace PT32USB
                             retans = new byte[length];
                             connectStream.Read(retans, 0, length);
                         }
-                        // retans may still hold the pre-drain bytes if no reply arrived, so its
-                        // first byte can come from an earlier message.
+                        // retans stays null when no reply arrived.
                         if (retans != null && retans[0] == 0xFE)
                         {
                             casovac = 870;
                         }
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show(ex.Message);
                     }
                 }
             } else
@@ -1195,10 +1198,10 @@ namespace PT32USB
         {
             Graphics g = e.Graphics;
             Rectangle r = new Rectangle(0, 0, Width, Height);
-            // The brush is never disposed here. Only the pen is disposed.
             Brush b = new System.Drawing.Drawing2D.LinearGradientBrush(r, Color.FromArgb(195, 195, 195), Color.FromArgb(224, 224, 224),
                                                         90.0F);
             g.FillRectangle(b, r);
+            b.Dispose();
             var q = new Pen(Color.FromArgb(255, 127, 39), 2);
             int x, xx, y, z, zz;
             // Draws orange separator lines positioned relative to the connect button, memory

@@ -1,6 +1,10 @@
 using System;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using PT32USB.Stubs;
 using Xunit;
@@ -96,6 +100,23 @@ namespace PT32USB.Tests
                 Assert.True(App.WaitFor(() => app.Do(() => app.Control<IPListBox>("ipBox").Text) == before.Split(':')[0]));
                 Assert.Equal("4000", app.Do(() => app.Control<TextBox>("portBox").Text));
             }
+        }
+
+        [Fact]
+        public void ConstantReplyArrivingInPartsIsNotTakenAsValue()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            using (var app = new App())
+            using (var client = new TcpClient("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port))
+            using (var unit = listener.AcceptTcpClient())
+            {
+                App.SetField(app.Form, "connectStream", client.GetStream());
+                // Only the first four bytes of the reply 05 06 'T' 'K' 00 'N' ... have arrived.
+                new Thread(() => { unit.GetStream().Read(new byte[11], 0, 11); unit.GetStream().Write(new byte[] { 5, 6, 84, 75 }, 0, 4); }).Start();
+                Assert.Equal(255, app.Form.read_constants(new StringBuilder(), 1, 84, 75));
+            }
+            listener.Stop();
         }
     }
 }
