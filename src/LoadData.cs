@@ -39,9 +39,10 @@ namespace PT32USB
                 try
                 {
                     XmlSerializer ser = new XmlSerializer(typeof(Konstanty));
-                    System.IO.TextReader fileIn = new System.IO.StreamReader(FileName);
-                    konst = (Konstanty)ser.Deserialize(fileIn);
-                    fileIn.Close();
+                    using (System.IO.TextReader fileIn = new System.IO.StreamReader(FileName))
+                    {
+                        konst = (Konstanty)ser.Deserialize(fileIn);
+                    }
                 }
                 catch
                 {
@@ -147,9 +148,10 @@ namespace PT32USB
                 try
                 {
                     XmlSerializer ser = new XmlSerializer(typeof(System.Collections.Generic.List<Programy>));
-                    System.IO.TextReader fileIn = new System.IO.StreamReader(FileName);
-                    programy = (System.Collections.Generic.List<Programy>)ser.Deserialize(fileIn);
-                    fileIn.Close();
+                    using (System.IO.TextReader fileIn = new System.IO.StreamReader(FileName))
+                    {
+                        programy = (System.Collections.Generic.List<Programy>)ser.Deserialize(fileIn);
+                    }
                 }
                 catch
                 {
@@ -295,9 +297,10 @@ namespace PT32USB
                 try
                 {
                     XmlSerializer ser = new XmlSerializer(typeof(Rezimy));
-                    System.IO.TextReader fileIn = new System.IO.StreamReader(FileName);
-                    modes = (Rezimy)ser.Deserialize(fileIn);
-                    fileIn.Close();
+                    using (System.IO.TextReader fileIn = new System.IO.StreamReader(FileName))
+                    {
+                        modes = (Rezimy)ser.Deserialize(fileIn);
+                    }
                 }
                 catch
                 {
@@ -337,12 +340,13 @@ namespace PT32USB
             bool saved = false;
             try
             {
-                System.IO.FileStream fs = new System.IO.FileStream(fileName, System.IO.FileMode.Create);
-                System.IO.BinaryWriter w = new System.IO.BinaryWriter(fs);
-                w.Write(data);
-                saved = true;
-                fs.Close();
-                w.Close();
+                using (System.IO.FileStream fs = new System.IO.FileStream(fileName, System.IO.FileMode.Create))
+                {
+                    System.IO.BinaryWriter w = new System.IO.BinaryWriter(fs);
+                    w.Write(data);
+                    w.Close();
+                    saved = true;
+                }
             }
             catch
             {
@@ -360,11 +364,11 @@ namespace PT32USB
             string data = "";
             try
             {
-                System.IO.FileStream fs = new System.IO.FileStream(fileName, System.IO.FileMode.Open);
-                System.IO.BinaryReader r = new System.IO.BinaryReader(fs);
-                data = r.ReadString();
-                fs.Close();
-                r.Close();
+                using (System.IO.FileStream fs = new System.IO.FileStream(fileName, System.IO.FileMode.Open))
+                {
+                    System.IO.BinaryReader r = new System.IO.BinaryReader(fs);
+                    data = r.ReadString();
+                }
             }
             catch
             {

@@ -25,7 +25,17 @@ namespace PT32USB
             programy.Add(new Programy());
         }
         #endregion
-        [XmlElement("Program")]
+        [XmlIgnore]
         public List<Programy> programy { get; set; }
+        /// <summary>
+        /// The serializer sets an array whole, so a loaded file replaces the nine defaults rather
+        /// than being added after them.
+        /// </summary>
+        [XmlElement("Program")]
+        public Programy[] poleProgramu
+        {
+            get { return programy.ToArray(); }
+            set { programy = new List<Programy>(value); }
+        }
     }
 }

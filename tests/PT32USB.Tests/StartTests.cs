@@ -12,7 +12,10 @@ namespace PT32USB.Tests
         [Fact]
         public void MissingSettingsAreWrittenWithDefaults()
         {
-            using (var app = new App())
+            // First with no settings files, then with unreadable ones.
+            foreach (Action<string> prepare in new Action<string>[] { null, dir =>
+                { foreach (string f in new[] { "Constants.xml", "Programs.xml", "Modes.xml" }) File.WriteAllText(Path.Combine(dir, f), "<broken"); } })
+            using (var app = new App(prepare: prepare))
             {
                 foreach (string f in new[] { "Constants.xml", "Programs.xml", "Modes.xml" })
                     Assert.True(File.Exists(Path.Combine(app.Dir, f)), f);
@@ -20,9 +23,23 @@ namespace PT32USB.Tests
                 using (var r = new StreamReader(Path.Combine(app.Dir, "Constants.xml")))
                     saved = (Konstanty)new XmlSerializer(typeof(Konstanty)).Deserialize(r);
                 Assert.Equal(39, saved.CONST3);
+                using (var r = new StreamReader(Path.Combine(app.Dir, "Modes.xml")))
+                    new XmlSerializer(typeof(Rezimy)).Deserialize(r);
+                using (var r = new StreamReader(Path.Combine(app.Dir, "Programs.xml")))
+                    Assert.Equal(9, ((System.Collections.Generic.List<Programy>)new XmlSerializer(typeof(System.Collections.Generic.List<Programy>)).Deserialize(r)).Count);
                 Assert.Equal("4000", app.Control<TextBox>("portBox").Text);
                 Assert.Equal("Device not connected", app.Control<Label>("connectLabel").Text);
             }
+
+            // Programs read back from XML are the nine saved ones, not added after the defaults.
+            var programs = new Programs();
+            programs.programy[8].nedeleT[0] = 50;
+            var ser = new XmlSerializer(typeof(Programs));
+            var xml = new StringWriter();
+            ser.Serialize(xml, programs);
+            programs = (Programs)ser.Deserialize(new StringReader(xml.ToString()));
+            Assert.Equal(9, programs.programy.Count);
+            Assert.Equal(50, programs.programy[8].nedeleT[0]);
         }
 
         [Fact]
