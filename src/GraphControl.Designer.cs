@@ -50,6 +50,7 @@ namespace PT32USB
             this.labelZpet.BackColor = System.Drawing.Color.Transparent;
             this.labelZpet.Cursor = System.Windows.Forms.Cursors.Hand;
             this.labelZpet.Name = "labelZpet";
+            this.labelZpet.Click += new System.EventHandler(this.BackBox_Click);
             this.labelZpet.MouseEnter += new System.EventHandler(this.BackBox_MouseEnter);
             this.labelZpet.MouseLeave += new System.EventHandler(this.BackBox_MouseLeave);
             // 

@@ -384,6 +384,7 @@ namespace PT32USB
 			DateTime dt_start = DateTime.FromOADate(this.graphChart.Series[0].Points[0].XValue);
 			DateTime dt_end = DateTime.FromOADate(this.graphChart.Series[0].Points[this.graphChart.Series[0].Points.Count-1].XValue);		
 			
+			fo.Dispose();
 			fo = new Font(this.Font.FontFamily, 10, FontStyle.Regular, GraphicsUnit.Pixel);
 			string s1 = "";
             string s2 = "";
@@ -444,6 +445,7 @@ namespace PT32USB
             Rectangle r = new Rectangle(0, 0, this.Width, this.Height);
             Brush b = new LinearGradientBrush(r, Color.FromArgb(195,195,195),Color.FromArgb(224,224,224), 90.0F);
             g.FillRectangle(b, r);
+            b.Dispose();
 
             Pen pn = new Pen(Color.Red, 3);
             
@@ -517,7 +519,7 @@ namespace PT32USB
                         int count = end - start;
                         if (count > this.graphChart.Width - 200)
                         {
-                            prescale = this.graphChart.Width - 300;
+                            prescale = Math.Max(this.graphChart.Width - 300, 1);
                             prescale = count / prescale;
                         }
                         // All three lists are filled together in GraphControl_check, so one index
@@ -551,7 +553,7 @@ namespace PT32USB
                     int count = this.pozadovana.Count;
                     if (count > this.graphChart.Width - 200)
                     {
-                        prescale = this.graphChart.Width - 300;
+                        prescale = Math.Max(this.graphChart.Width - 300, 1);
                         prescale = count / prescale;
                     }
                     for (int j = 0; j < count; j += prescale)
@@ -586,7 +588,7 @@ namespace PT32USB
                 int count = this.pozadovana.Count;
                 if (count > this.graphChart.Width - 200)
                 {
-                    prescale = this.graphChart.Width - 300;
+                    prescale = Math.Max(this.graphChart.Width - 300, 1);
                     prescale = count / prescale;
                 }
                 for (int i = 0; i < count; i += prescale)
@@ -680,9 +682,8 @@ namespace PT32USB
                                 String line = sr.ReadLine();
                                 number_line++;
                                 // Record lines are exactly 21 chars starting with '@'; any other
-                                // line is skipped silently. An empty line makes line[0] throw,
-                                // which lands in the catch and aborts the whole load.
-                                if ((line[0] == '@') && (line.Length == 21))
+                                // line, an empty one too, is skipped silently.
+                                if ((line.Length == 21) && (line[0] == '@'))
                                 {
                                     // Fixed layout after '@': DDMMYYYY HHmm, then 4 digits of
                                     // measured and 3 digits of set temperature in tenths, then the
@@ -720,10 +721,9 @@ namespace PT32USB
                             // (Width - 300), which is 1 here but can be 1 or more elsewhere.
                             if (count > this.graphChart.Width - 300)
                             {
-                                prescale = this.graphChart.Width - 300;
-                                // Integer division; a chart narrower than 300 px makes the divisor
-                                // zero or negative, so the loop below would not advance or would
-                                // throw.
+                                prescale = Math.Max(this.graphChart.Width - 300, 1);
+                                // Integer division; a chart of 300 px or less divides by 1, so
+                                // only the first record is drawn.
                                 prescale = count / prescale;
                             }
                             for (int i = 0; i < count; i += prescale)
@@ -738,10 +738,10 @@ namespace PT32USB
                                     this.kotel[i].teplota
                                 });
                             }
-                            graphChart.Visible = true;
+                            graphChart.Visible = count > 0;
                             if (GraphInfo != null)
                             {
-                                GraphInfo.Visible = false;
+                                GraphInfo.Visible = count == 0;
                             }
                         }
                         catch
@@ -749,6 +749,9 @@ namespace PT32USB
                             graphChart.Series["namerana"].Points.Clear();
                             graphChart.Series["pozadovana"].Points.Clear();
                             graphChart.Series["kotel"].Points.Clear();
+                            this.namerana.Clear();
+                            this.pozadovana.Clear();
+                            this.kotel.Clear();
                             this.minTopeni = 0;
                             String s1 = "", s2 = "", s3 = "";
                             switch (this.konstanty.language)

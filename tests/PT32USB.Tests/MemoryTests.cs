@@ -78,7 +78,7 @@ namespace PT32USB.Tests
         {
             using (var app = new App())
             {
-                var lines = new StringBuilder();
+                var lines = new StringBuilder("\n");   // an empty line is skipped
                 for (int i = 0; i < 30; i++) lines.Append("@0101202510" + i.ToString("D2") + "+2002101\n");
                 string records = Path.Combine(app.Home, "records.txt");
                 File.WriteAllText(records, lines.ToString());
@@ -111,6 +111,33 @@ namespace PT32USB.Tests
                 app.Do(() => ((PictureBox)App.Field(graf, "BackBox")).GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(App.Field(graf, "BackBox"), new object[] { EventArgs.Empty }));
                 Assert.False(app.Do(() => ((Control)graf).Visible));
                 Assert.Equal(size, app.Do(() => app.Form.Size));
+            }
+        }
+
+        [Fact]
+        public void BadRecordFilesAreNotDrawn()
+        {
+            using (var app = new App())
+            {
+                string records = Path.Combine(app.Home, "records.txt");
+                File.WriteAllText(records, "@010120251000+2002101\n@01012025x000+2002101\n");
+                ((Konstanty)app.Get("konstanty")).PATH = records;
+                app.Raise("GraphBox_Click");
+                var graf = (GraphControl)app.Get("grafControl");
+                var chart = app.Do(() => (Chart)App.Field(graf, "graphChart"));
+                Assert.True(App.WaitFor(() => app.Messages.Count == 1), "no error shown");
+                // A right click after the failed load draws none of its records.
+                app.Do(() => graf.GetType().GetMethod("graphChart_MouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(graf, new object[] { chart, new MouseEventArgs(MouseButtons.Right, 1, 10, 10, 0) }));
+                Assert.Equal(0, app.Do(() => chart.Series["namerana"].Points.Count));
+
+                // A file without records leaves no chart to print.
+                File.WriteAllText(records, "PT32\n");
+                app.Do(() => graf.file_path = records);
+                Assert.True(App.WaitFor(() => app.Do(() => !((Timer)App.Field(graf, "pathTimer")).Enabled)));
+                MethodInvoker print = () => graf.GetType().GetMethod("printBox_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(graf, new object[] { null, EventArgs.Empty });
+                app.Do(() => app.Form.BeginInvoke(print));
+                Assert.True(App.WaitFor(() => app.Messages.Count == 2, 10), "no notice");
+                Assert.StartsWith("You must first open", app.Messages[1]);
             }
         }
     }
