@@ -519,16 +519,17 @@ namespace PT32USB
                         if ((selected >= 0) && (selected < wifiSeznamBox.Items.Count))
                             SSID = wifiSeznamBox.Items[selected].Text;
                 }
-                // The 'W',0x09 frame is 'W', the command, a one-byte length and then one byte per
-                // character. Convert.ToByte throws on any character above 255, and the length byte
-                // limits the text to 255; ssidBox and passBox are capped at 32 characters, but
-                // ssidB is not.
-                bytes = new byte[SSID.Length + 3];
+                // The 'W',0x09 frame is 'W', the command, a one-byte length and then the text in
+                // the default code page, the one the scan reply is read with. The length byte
+                // limits the text to 255 bytes; ssidBox and passBox are capped at 32 characters,
+                // but ssidB is not.
+                byte[] znaky = Encoding.Default.GetBytes(SSID);
+                bytes = new byte[znaky.Length + 3];
                 bytes[0] = 0x57; // 'W'
                 bytes[1] = 0x09;
-                bytes[2] = Convert.ToByte(SSID.Length);
-                for (i = 0; i < SSID.Length; i++)
-                    bytes[3 + i] = Convert.ToByte(SSID[i]);
+                bytes[2] = Convert.ToByte(znaky.Length);
+                for (i = 0; i < znaky.Length; i++)
+                    bytes[3 + i] = znaky[i];
 
                 myDevice.Write(bytes, bytes.Length, ref numBytesWritten);
                 pocitej = 0;
@@ -548,13 +549,14 @@ namespace PT32USB
                 // vložení hesla
                 String heslo = passBox.Text;
                 // The password uses the same length-prefixed frame with command 0x0a, so the same
-                // one-byte character and length limits apply.
-                bytes = new byte[heslo.Length + 3];
+                // code page and length limit apply.
+                znaky = Encoding.Default.GetBytes(heslo);
+                bytes = new byte[znaky.Length + 3];
                 bytes[0] = 0x57; // 'W'
                 bytes[1] = 0x0a;
-                bytes[2] = Convert.ToByte(heslo.Length);
-                for (i = 0; i < heslo.Length; i++)
-                    bytes[3 + i] = Convert.ToByte(heslo[i]);
+                bytes[2] = Convert.ToByte(znaky.Length);
+                for (i = 0; i < znaky.Length; i++)
+                    bytes[3 + i] = znaky[i];
 
                 myDevice.Write(bytes, bytes.Length, ref numBytesWritten);
                 pocitej = 0;
@@ -1174,9 +1176,8 @@ namespace PT32USB
             if (ssidBox.Text.Length == 0)
                 ssidBox.Text = "PT32 WiFi";
 
-            // The name is only stored if the new text does not contain the stored name. For
-            // example, changing "PT32" to "PT32 home" is not saved.
-            if (!(ssidBox.Text.Contains(konstanty.SSID)))
+            // The name is stored when it differs from the stored name.
+            if (ssidBox.Text != konstanty.SSID)
             {
                 konstanty.SSID = ssidBox.Text;
                 zmenit = true;

@@ -141,7 +141,7 @@ namespace PT32USB.Tests
                 app.Do(() =>
                 {
                     Screen.Get<RadioButton>(w, "apRadio").Checked = true;
-                    Screen.Type(w, "ssidBox", "Thermo AP");
+                    Screen.Type(w, "ssidBox", "Kuchyň AP");
                     Screen.Get<TextBox>(w, "passBox").Text = "secret12";
                     Screen.Type(w, "portBox", "5001");
                     Screen.Get<Button>(w, "connectButton").PerformClick();
@@ -152,14 +152,15 @@ namespace PT32USB.Tests
                 Assert.Equal(3, unit.Wifi[0][0]);
                 Assert.Equal(3, unit.Wifi[8][0]);
                 Assert.Equal(new byte[] { 0x13, 0x89 }, unit.Wifi[7]);
-                Assert.Equal("Thermo AP", Text(unit.Wifi[9]));
+                // A name with a national letter goes in the code page device texts are read with.
+                Assert.Equal(Encoding.Default.GetBytes("Kuchyň AP"), unit.Wifi[9]);
                 Assert.Equal("secret12", Text(unit.Wifi[10]));
                 Assert.Equal(new[] { "Created AP.\nIP address: 192.168.1.50" }, app.Messages);
-                Assert.Equal("Thermo AP", konstanty.SSID);
+                Assert.Equal("Kuchyň AP", konstanty.SSID);
                 Assert.Equal("secret12", konstanty.GetAPPaswd());
                 Assert.Equal(5001, konstanty.port);
                 Assert.True(konstanty.WifiAC);
-                Assert.True(App.WaitFor(() => File.ReadAllText(Path.Combine(app.Dir, "Constants.xml")).Contains("<SSID>Thermo AP</SSID>") && app.Idle()), "not saved");
+                Assert.True(App.WaitFor(() => File.ReadAllText(Path.Combine(app.Dir, "Constants.xml")).Contains("<SSID>Kuchyň AP</SSID>") && app.Idle()), "not saved");
 
                 // Test on the Wi-Fi unit makes the next cycle check the typed password; while that
                 // cycle runs, both Wi-Fi exchanges are refused and leave odesilam false.
