@@ -50,8 +50,10 @@ namespace PT32USB
             this.passBox.MaxLength = 6;
             // Runs after InitializeComponent so the controls exist; setting SelectedIndex and
             // Checked fires the change handlers, which then find no difference from konstanty and
-            // leave zmenit unchanged.
+            // leave zmenit unchanged. An empty password fires no TextChanged, so its check runs
+            // here.
             this.SecureReSet();
+            passBox_TextChanged(passBox, EventArgs.Empty);
         }
 
         public void SecureReSet() //ošetrenie zamku 
@@ -61,6 +63,7 @@ namespace PT32USB
 
             hesloBox.Text = konstanty.CONST19;
             hesloCheckBox.Checked = konstanty.A_CONST19;
+            hesloBox.Enabled = konstanty.A_CONST19;
 
             passBox.Text = konstanty.com_pass;
         }
@@ -190,7 +193,11 @@ namespace PT32USB
         /// </summary>
         public void enableSetPass(bool enable)
         {
-            sendSecPass.Enabled = enable;
+            // While the password box is red, the state is kept for when its length is valid again.
+            if (isRed)
+                old = enable;
+            else
+                sendSecPass.Enabled = enable;
         }
 
         private void sendSecPass_EnabledChanged(object sender, EventArgs e)
