@@ -202,9 +202,9 @@ namespace PT32USB
             // minutBox_TextChanged reads one- and two-digit entries differently.
             minutBox.Text = modes.minuta.ToString("D1") + "0";
 
-            // Loading the values into the controls fires their change handlers. Clearing the flag
+            // Loading the values into the controls fires their change handlers. Clearing their flag
             // at the end means a plain reload is not reported as a change.
-            zmena = false;
+            zmenit = false;
         }
 
         #region Ovládání control
