@@ -129,7 +129,7 @@ namespace PT32USB
                     height_double -= value;
                     height_double *= 10;
                     value *= 6;
-                    int value2 = (int)height_double;
+                    int value2 = (int)Math.Round(height_double);
                     value += value2;
                     // A full day is 144 units, which gives about 314 px. This matches the 24*13 px
                     // hour axis.
@@ -142,6 +142,7 @@ namespace PT32USB
                 }
                 else
                 {
+                    solidBrush.Dispose();
                     solidBrush = new SolidBrush(ColorOfTemp(temp[i - 1]));
                     double height_double = temp[i - 1];
                     height_double /= 2;
@@ -161,7 +162,7 @@ namespace PT32USB
                     height_double -= value;
                     height_double *= 10;
                     value *= 6;
-                    int value2 = (int)height_double;
+                    int value2 = (int)Math.Round(height_double);
                     value += value2;
                     // sum holds the previous boundary in ten-minute units, so each bar spans only
                     // its own period.

@@ -276,12 +276,13 @@ namespace PT32USB
         {
             Graphics graphics = e.Graphics;
             Pen pen = new Pen(Color.FromArgb(127, 127, 127), 2);
-            graphics.DrawLine(pen, 178, 12, 178, 433);
-            graphics.DrawLine(pen, 640, 12, 640, 433);
             Rectangle backRect = new Rectangle(0, 0, this.Width, this.Height);
             Brush back = new System.Drawing.Drawing2D.LinearGradientBrush(backRect, Color.FromArgb(195, 195, 195), Color.FromArgb(224, 224, 224), 90);
             graphics.FillRectangle(back, backRect);
             back.Dispose();
+            graphics.DrawLine(pen, 178, 12, 178, 433);
+            graphics.DrawLine(pen, 640, 12, 640, 433);
+            pen.Dispose();
         }
         
         //vstup do programu pro jednotlive dny po - ne
