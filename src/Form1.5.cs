@@ -47,7 +47,7 @@ namespace PT32USB {
 			#region progress bar - nastavi hodnoty max a value progress baru
 
 			int zaloha_nacitani = 0;
-			// The progress bar maximum is 27 steps plus 3 for USB or 3 for the network. It should
+			// The progress bar maximum is 27 steps plus 3 for the link, USB and network alike. It should
 			// stay in step with the number of Increment calls below.
 			int pocet_odesilanych_dat = 27;
 			if(pripojeno) pocet_odesilanych_dat += 3;
