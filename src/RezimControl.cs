@@ -74,8 +74,8 @@ namespace PT32USB
                 // The holiday combo items are reloaded separately, since applying resources to the
                 // control does not refresh its item texts. Item 0 means holiday on and item 1
                 // means off.
-                dovolenaBox.Items[0] = (string)compRes.GetString("dovolenaBox.Items", new CultureInfo(culture));
-                dovolenaBox.Items[1] = (string)compRes.GetString("dovolenaBox.Items1", new CultureInfo(culture));
+                dovolenaBox.Items[0] = compRes.GetString("dovolenaBox.Items", new CultureInfo(culture));
+                dovolenaBox.Items[1] = compRes.GetString("dovolenaBox.Items1", new CultureInfo(culture));
                 // The mode and program combos are reloaded the same way.
                 foreach (ComboBox box in new ComboBox[] { rezimBox, programBox })
                     for (int i = 0; i < box.Items.Count; i++)
@@ -181,7 +181,7 @@ namespace PT32USB
                 // The stored program number counts from 1 and the combo index from 0. If the
                 // number is out of range, SelectedIndex throws and the catch falls back to program
                 // 1.
-                programBox.SelectedIndex = (int)(modes.program)-1;
+                programBox.SelectedIndex = modes.program-1;
             }
             catch
             {
@@ -270,7 +270,7 @@ namespace PT32USB
                             // v pondeli
                             case DayOfWeek.Monday:
                                 // vypocet do ktereho casoveho intervalu patri aktualni cas
-                                minut = Convert.ToInt32(datum.Minute/10);
+                                minut = datum.Minute/10;
                                 // Hour*10 + Minute/10 is at most 23*10 + 5 = 235, so it always
                                 // fits in a byte.
                                 byte cas = Convert.ToByte(datum.Hour * 10 + minut);
@@ -313,7 +313,7 @@ namespace PT32USB
                             // v utery
                             case DayOfWeek.Tuesday:
                                 // vypocet do ktereho casoveho intervalu patri aktualni cas
-                                minut = Convert.ToInt32(datum.Minute/10);
+                                minut = datum.Minute/10;
                                 // Same slot search as on Monday, using Tuesday's switch times.
                                 // Before the first switch, Monday's slot 5 applies.
                                 cas = Convert.ToByte(datum.Hour * 10 + minut);
@@ -345,7 +345,7 @@ namespace PT32USB
                                 break;
                             // ve stredu
                             case DayOfWeek.Wednesday:
-                                minut = Convert.ToInt32(datum.Minute/10);
+                                minut = datum.Minute/10;
                                 // vypocet do ktereho casoveho intervalu patri aktualni cas
                                 cas = Convert.ToByte(datum.Hour * 10 + minut);
                                 caster = 0;
@@ -377,7 +377,7 @@ namespace PT32USB
                             // ve ctvrtek
                             case DayOfWeek.Thursday:
 								// vypocet do ktereho casoveho intervalu patri aktualni cas
-                                minut = Convert.ToInt32(datum.Minute/10);
+                                minut = datum.Minute/10;
                                 // Same slot search, using Thursday's switch times. Before the
                                 // first switch, Wednesday's slot 5 applies.
                                 cas = Convert.ToByte(datum.Hour * 10 + minut);
@@ -410,7 +410,7 @@ namespace PT32USB
                             // v patek
                             case DayOfWeek.Friday:
                                 // vypocet do ktereho casoveho intervalu patri aktualni cas
-                                minut = Convert.ToInt32(datum.Minute/10);
+                                minut = datum.Minute/10;
                                 // Same slot search, using Friday's switch times. Before the first
                                 // switch, Thursday's slot 5 applies.
                                 cas = Convert.ToByte(datum.Hour * 10 + minut);
@@ -443,7 +443,7 @@ namespace PT32USB
                             // v sobotu
                             case DayOfWeek.Saturday:
                                 // vypocet do ktereho casoveho intervalu patri aktualni cas
-                                minut = Convert.ToInt32(datum.Minute / 10);
+                                minut = datum.Minute / 10;
                                 // Same slot search, using Saturday's switch times. Before the
                                 // first switch, Friday's slot 5 applies.
                                 cas = Convert.ToByte(datum.Hour * 10 + minut);
@@ -476,7 +476,7 @@ namespace PT32USB
                             // v nedeli
                             case DayOfWeek.Sunday:
                                 // vypocet do ktereho casoveho intervalu patri aktualni cas
-                                minut = Convert.ToInt32(datum.Minute / 10);
+                                minut = datum.Minute / 10;
                                 // Same slot search, using Sunday's switch times. Before the first
                                 // switch, Saturday's slot 5 applies.
                                 cas = Convert.ToByte(datum.Hour * 10 + minut);
@@ -624,7 +624,7 @@ namespace PT32USB
                 {
                     // v pondeli
                     case DayOfWeek.Monday:
-                        int minut = Convert.ToInt32(datum.Minute/10);
+                        int minut = datum.Minute/10;
                         // vypocet do ktereho casoveho intervalu patri aktualni cas
                         byte cas = Convert.ToByte(datum.Hour * 10 + minut);
                         caster = 0;
@@ -659,7 +659,7 @@ namespace PT32USB
                     // v utery
                     case DayOfWeek.Tuesday:
 						// vypocet do ktereho casoveho intervalu patri aktualni cas
-                        minut = Convert.ToInt32(datum.Minute/10);
+                        minut = datum.Minute/10;
                         cas = Convert.ToByte(datum.Hour * 10 + minut);
                         caster = 0;
                         while (caster < 6)
@@ -691,7 +691,7 @@ namespace PT32USB
                     // ve stredu
                     case DayOfWeek.Wednesday:
                         // vypocet do ktereho casoveho intervalu patri aktualni cas
-                        minut = Convert.ToInt32(datum.Minute/10);
+                        minut = datum.Minute/10;
                         cas = Convert.ToByte(datum.Hour * 10 + minut);
                         caster = 0;
                         while (caster < 6)
@@ -723,7 +723,7 @@ namespace PT32USB
                     // ve ctvrtek
                     case DayOfWeek.Thursday:
                         // vypocet do ktereho casoveho intervalu patri aktualni cas
-                        minut = Convert.ToInt32(datum.Minute/10);
+                        minut = datum.Minute/10;
                         cas = Convert.ToByte(datum.Hour * 10 + minut);
                         caster = 0;
                         while (caster < 6)
@@ -755,7 +755,7 @@ namespace PT32USB
                     // v patek
                     case DayOfWeek.Friday:
                         // vypocet do ktereho casoveho intervalu patri aktualni cas
-                        minut = Convert.ToInt32(datum.Minute/10);
+                        minut = datum.Minute/10;
                         cas = Convert.ToByte(datum.Hour * 10 + minut);
                         caster = 0;
                         while (caster < 6)
@@ -787,7 +787,7 @@ namespace PT32USB
                     // v sobotu
                     case DayOfWeek.Saturday:
                         // vypocet do ktereho casoveho intervalu patri aktualni cas
-                        minut = Convert.ToInt32(datum.Minute / 10);
+                        minut = datum.Minute / 10;
                         cas = Convert.ToByte(datum.Hour * 10 + minut);
                         caster = 0;
                         while (caster < 6)
@@ -819,7 +819,7 @@ namespace PT32USB
                     // v nedeli
                     case DayOfWeek.Sunday:
                         // vypocet do ktereho casoveho intervalu patri aktualni cas
-                        minut = Convert.ToInt32(datum.Minute / 10);
+                        minut = datum.Minute / 10;
                         cas = Convert.ToByte(datum.Hour * 10 + minut);
                         caster = 0;
                         while (caster < 6)
