@@ -106,7 +106,7 @@ namespace PT32USB
 
             // The axis starts at x=103. A bar's base is y=40, and its top is at 40 minus the bar
             // height.
-            int locationX = 103, locationY = 5, height = 20, width = 0, sum = 0;
+            int locationX = 103, locationY = 5, width = 20, height = 0, sum = 0;
 
             // This draws seven bars: the premise bar before time[0], then one bar per temp entry.
             // The last bar runs to 240, which is 24:00.
@@ -121,7 +121,7 @@ namespace PT32USB
                     height_double /= 2;
                     height_double *= 0.875;
                     locationY = 40 - (int)height_double;
-                    width = (int)height_double;
+                    height = (int)height_double;
                     height_double = time[0];
                     //Calc the length of rectangle
                     height_double /= 10;
@@ -134,10 +134,10 @@ namespace PT32USB
                     // A full day is 144 units, which gives about 314 px. This matches the 24*13 px
                     // hour axis.
                     height_double = 2.18 * value;
-                    height = (int)height_double;
-                    g.FillRectangle(solidBrush, locationX, locationY, height, width);
-                    g.DrawRectangle(blackPen, locationX - 1, locationY, height, width);
-                    locationX += height;
+                    width = (int)height_double;
+                    g.FillRectangle(solidBrush, locationX, locationY, width, height);
+                    g.DrawRectangle(blackPen, locationX - 1, locationY, width, height);
+                    locationX += width;
                     sum = value;
                 }
                 else
@@ -148,7 +148,7 @@ namespace PT32USB
                     height_double /= 2;
                     height_double *= 0.875;
                     locationY = 40 - (int)height_double;
-                    width = (int)height_double;
+                    height = (int)height_double;
                     byte param = 240;
                     if (i != 6)
                     {
@@ -167,10 +167,10 @@ namespace PT32USB
                     // sum holds the previous boundary in ten-minute units, so each bar spans only
                     // its own period.
                     height_double = 2.18 * (value - sum);
-                    height = (int)height_double;
-                    g.FillRectangle(solidBrush, locationX, locationY, height, width);
-                    g.DrawRectangle(blackPen, locationX - 1, locationY, height, width);
-                    locationX += height;
+                    width = (int)height_double;
+                    g.FillRectangle(solidBrush, locationX, locationY, width, height);
+                    g.DrawRectangle(blackPen, locationX - 1, locationY, width, height);
+                    locationX += width;
                     sum = value;
                 }
             }
