@@ -647,27 +647,26 @@ namespace PT32USB
                             // The fourth byte of the 'C','I' header is the length of the text that
                             // follows, and the wait below runs until at least that many bytes are
                             // queued, checking about every 20 ms for at most 1000 rounds.
-                            int delka = (int)buff[3];
+                            int delka = buff[3];
                             do
                             {
                                 pocitej++;
                                 Thread.Sleep(20);
                                 myDevice.GetRxBytesAvailable(ref numBytesAvailable);
                             }
-                            while (((uint)numBytesAvailable < delka) && pocitej < 1000);
+                            while ((numBytesAvailable < delka) && pocitej < 1000);
                             myDevice.GetRxBytesAvailable(ref numBytesAvailable);
                             buff = new byte[numBytesAvailable];
                             myDevice.Read(buff, numBytesAvailable, ref numBytesAvailable);
-                            if ((uint)numBytesAvailable >= delka)
+                            if (numBytesAvailable >= delka)
                             {
                                 string[] strs;
                                 String str;
                                 str = System.Text.Encoding.Default.GetString(buff);
-                                // The reply is split on commas and asterisks (Convert.ToChar(42)
-                                // is the same '*' again), and empty pieces are dropped. The first
-                                // piece must parse as an address before any of the other pieces
-                                // are used.
-                                strs = str.Split(new char[] { ',', '*', Convert.ToChar(42) }, StringSplitOptions.RemoveEmptyEntries);
+                                // The reply is split on commas and asterisks, and empty pieces are
+                                // dropped. The first piece must parse as an address before any of
+                                // the other pieces are used.
+                                strs = str.Split(new char[] { ',', '*' }, StringSplitOptions.RemoveEmptyEntries);
                                 if (IPAddress.TryParse(strs[0], out ip))
                                 {
 
