@@ -187,8 +187,7 @@ namespace PT32USB
             string[] subs = text.Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
             int i, q;
 
-            int block = int.Parse(subs[0]);
-            text = block.ToString();
+            text = int.Parse(subs[0]).ToString();
             for (i = 1; i < 4; i++)            
                 text += "." + int.Parse(subs[i]).ToString();
             
@@ -951,8 +950,7 @@ namespace PT32USB
 
             // Same normalisation as in connectButton_Click. An edited octet marks the settings as
             // changed; input that does not parse is replaced by the stored address.
-            int block = int.Parse(subs[0]);
-            text = block.ToString();
+            text = int.Parse(subs[0]).ToString();
             for (i = 1; i < 4; i++)
                 text += "." + int.Parse(subs[i]).ToString();
             if (IPAddress.TryParse(text, out ip))
@@ -984,8 +982,7 @@ namespace PT32USB
             string[] subs = text.Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
             int i, q;
 
-            int block = int.Parse(subs[0]);
-            text = block.ToString();
+            text = int.Parse(subs[0]).ToString();
             for (i = 1; i < 4; i++)
                 text += "." + int.Parse(subs[i]).ToString();
             if (IPAddress.TryParse(text, out ip))
@@ -1015,8 +1012,7 @@ namespace PT32USB
             string[] subs = text.Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
             int i, q;
 
-            int block = int.Parse(subs[0]);
-            text = block.ToString();
+            text = int.Parse(subs[0]).ToString();
             for (i = 1; i < 4; i++)
                 text += "." + int.Parse(subs[i]).ToString();
             if (IPAddress.TryParse(text, out ip))
@@ -1046,8 +1042,7 @@ namespace PT32USB
             string[] subs = text.Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
             int i, q;
 
-            int block = int.Parse(subs[0]);
-            text = block.ToString();
+            text = int.Parse(subs[0]).ToString();
             for (i = 1; i < 4; i++)
                 text += "." + int.Parse(subs[i]).ToString();
             if (IPAddress.TryParse(text, out ip))
