@@ -165,7 +165,7 @@ namespace PT32USB {
 						
 						Invoke(new MethodInvoker(delegate() {
 							konstanty.light = inBytel == 0x4E ? 1 : 2;
-							new HeatingIconUpdate { owner = ui, inBytel = inBytel }.ShowAction();
+							new HeatingIconUpdate { owner = formReference, inBytel = inBytel }.ShowAction();
 							if(actionBox.Visible) actionBox.Visible = false;
 							actionBox.Visible = true;
 						}));
@@ -181,7 +181,7 @@ namespace PT32USB {
 					double poz = Convert.ToDouble(inData[6]);
 					poz /= 2;
 
-					Invoke(new MethodInvoker(delegate() { new TemperatureLabelUpdate { owner = ui, act = aktT, poz = poz }.ShowTemperatures(); }));
+					Invoke(new MethodInvoker(delegate() { new TemperatureLabelUpdate { owner = formReference, act = aktT, poz = poz }.ShowTemperatures(); }));
 				}
 				System.Threading.Thread.Sleep(100);
 				//cteni casu
@@ -378,7 +378,7 @@ namespace PT32USB {
 					myDevice.Read(inData, countR, ref countR);
 				}
 
-				Invoke(new MethodInvoker(delegate() { new ConnectionLabelUpdate { owner = ui, connectL = connectL }.ShowConnection(); ballonInfo1.ShowInfo(); })); //volani overovani hesla
+				Invoke(new MethodInvoker(delegate() { new ConnectionLabelUpdate { owner = formReference, connectL = connectL }.ShowConnection(); ballonInfo1.ShowInfo(); })); //volani overovani hesla
 
 				
 			} //konec 1. usb casti cteni z monitoru
@@ -491,7 +491,7 @@ namespace PT32USB {
 
 						}
 
-						Invoke(new MethodInvoker(delegate() { new ConnectionLabelUpdate { owner = ui, connectL = connectL }.ShowConnection(); ballonInfo1.ShowInfo(); }));
+						Invoke(new MethodInvoker(delegate() { new ConnectionLabelUpdate { owner = formReference, connectL = connectL }.ShowConnection(); ballonInfo1.ShowInfo(); }));
 
 						System.Threading.Thread.Sleep(100);
 
@@ -539,7 +539,7 @@ namespace PT32USB {
 
 									Invoke(new MethodInvoker(delegate() {
 										konstanty.light = inBytel == 0x4E ? 1 : 2;
-										new HeatingIconUpdate { owner = ui, inBytel = inBytel }.ShowAction();
+										new HeatingIconUpdate { owner = formReference, inBytel = inBytel }.ShowAction();
 										if(actionBox.Visible) actionBox.Visible = false;
 										actionBox.Visible = true;
 									}));
@@ -553,7 +553,7 @@ namespace PT32USB {
 								double poz = Convert.ToDouble(inData[6]);
 								poz /= 2;
 
-								Invoke(new MethodInvoker(delegate() { new TemperatureLabelUpdate { owner = ui, act = aktT, poz = poz }.ShowTemperatures(); }));
+								Invoke(new MethodInvoker(delegate() { new TemperatureLabelUpdate { owner = formReference, act = aktT, poz = poz }.ShowTemperatures(); }));
 							}
 						}
 

@@ -206,7 +206,7 @@ namespace PT32USB
                                 byte inBytel = this.read_constants(new StringBuilder(), usbInstall, 84, 75);
                                 this.Invoke(new MethodInvoker(delegate ()
                                 {
-                                    new HeatingIconUpdate { owner = ui, inBytel = inBytel }.ShowAction();
+                                    new HeatingIconUpdate { owner = formReference, inBytel = inBytel }.ShowAction();
                                     this.actionBox.Visible = true;
                                 }));
                             }
@@ -228,7 +228,7 @@ namespace PT32USB
                             this.Invoke(new MethodInvoker(delegate ()
                             {
                                 this.connectBox.Image = Properties.Resources.Connected;
-                                new TemperatureLabelUpdate { owner = ui, act = nowValue, poz = poz }.ShowTemperatures();
+                                new TemperatureLabelUpdate { owner = formReference, act = nowValue, poz = poz }.ShowTemperatures();
                             }));
                         }
                     }
@@ -398,7 +398,7 @@ namespace PT32USB
                     // shows everything gathered on this run.
                     this.Invoke(new MethodInvoker(delegate ()
                     {
-                        new ConnectionLabelUpdate { owner = ui, connectL = connectL }.ShowConnection();
+                        new ConnectionLabelUpdate { owner = formReference, connectL = connectL }.ShowConnection();
                     }));
                     Thread.Sleep(100);
                     // This command's reply is read only to drain the queue before the clock frame.
@@ -538,7 +538,7 @@ namespace PT32USB
                                 byte inBytel = this.read_constants(new StringBuilder(), usbInstall, 84, 75);
                                 this.Invoke(new MethodInvoker(delegate ()
                                 {
-                                    new HeatingIconUpdate { owner = ui, inBytel = inBytel }.ShowAction();
+                                    new HeatingIconUpdate { owner = formReference, inBytel = inBytel }.ShowAction();
                                     this.actionBox.Visible = true;
                                 }));
                             }
@@ -556,7 +556,7 @@ namespace PT32USB
                             this.Invoke(new MethodInvoker(delegate ()
                             {
                                 this.connectBox.Image = Properties.Resources.Connected;
-                                new TemperatureLabelUpdate { owner = ui, act = nowValue, poz = poz }.ShowTemperatures();
+                                new TemperatureLabelUpdate { owner = formReference, act = nowValue, poz = poz }.ShowTemperatures();
                             }));
                         }
                     }
@@ -727,7 +727,7 @@ namespace PT32USB
                     }
                     this.Invoke(new MethodInvoker(delegate ()
                     {
-                        new ConnectionLabelUpdate { owner = ui, connectL = connectL }.ShowConnection();
+                        new ConnectionLabelUpdate { owner = formReference, connectL = connectL }.ShowConnection();
                     }));
                 }
                 // Wi-Fi read-back. It runs after either USB branch and reads the mode, DHCP, the
@@ -1303,7 +1303,7 @@ namespace PT32USB
                                             byte inBytel = this.read_constants(new StringBuilder(), usbInstall, 84, 75);
                                             this.Invoke(new MethodInvoker(delegate ()
                                             {
-                                                new HeatingIconUpdate { owner = ui, inBytel = inBytel }.ShowAction();
+                                                new HeatingIconUpdate { owner = formReference, inBytel = inBytel }.ShowAction();
                                                 this.actionBox.Visible = true;
                                             }));
                                         }
@@ -1321,7 +1321,7 @@ namespace PT32USB
                                         this.Invoke(new MethodInvoker(delegate ()
                                         {
                                             this.connectBox.Image = Properties.Resources.LanConnected;
-                                            new TemperatureLabelUpdate { owner = ui, act = aktualniTep, poz = poz }.ShowTemperatures();
+                                            new TemperatureLabelUpdate { owner = formReference, act = aktualniTep, poz = poz }.ShowTemperatures();
                                         }));
                                     }
                                 }
@@ -1367,7 +1367,7 @@ namespace PT32USB
                                 // On LAN, connectL is published only when the memory query ran.
                                 this.Invoke(new MethodInvoker(delegate ()
                                 {
-                                    new ConnectionLabelUpdate { owner = ui, connectL = connectL }.ShowConnection();
+                                    new ConnectionLabelUpdate { owner = formReference, connectL = connectL }.ShowConnection();
                                 }));
 
                                 System.Threading.Thread.Sleep(100);
@@ -1548,7 +1548,7 @@ namespace PT32USB
                                     byte inBytel = this.read_constants(new StringBuilder(), usbInstall, 84, 75);
                                     this.Invoke(new MethodInvoker(delegate ()
                                     {
-                                        new HeatingIconUpdate { owner = ui, inBytel = inBytel }.ShowAction();
+                                        new HeatingIconUpdate { owner = formReference, inBytel = inBytel }.ShowAction();
                                         this.actionBox.Visible = true;
                                     }));
                                 }
@@ -1566,7 +1566,7 @@ namespace PT32USB
                                 this.Invoke(new MethodInvoker(delegate ()
                                 {
                                     this.connectBox.Image = Properties.Resources.LanConnected;
-                                    new TemperatureLabelUpdate { owner = ui, act = aktualniTep, poz = poz }.ShowTemperatures();
+                                    new TemperatureLabelUpdate { owner = formReference, act = aktualniTep, poz = poz }.ShowTemperatures();
                                 }));
                             }
                         }
@@ -1609,7 +1609,7 @@ namespace PT32USB
 
                             this.Invoke(new MethodInvoker(delegate ()
                             {
-                                new ConnectionLabelUpdate { owner = ui, connectL = connectL }.ShowConnection();
+                                new ConnectionLabelUpdate { owner = formReference, connectL = connectL }.ShowConnection();
                             }));
                         }
                         //END
