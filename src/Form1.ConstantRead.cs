@@ -24,19 +24,18 @@ namespace PT32USB
             byte[] sendall = new byte[]{6, 0, 0, 0, 6, 0, 0, 0xFD, 0xFE, 13, 10};
             sendall[3] = K1;
             sendall[5] = K2;
-            byte[] buff = sendall;
             uint bytesWritten = 0;
             uint readBts = 0;
 
 
             // 255 stays the result on timeout, short reply, mismatch or any exception, because the
             // outer catch swallows everything.
-            byte tp = 255;
+            byte result = 255;
             try
             {
                 if (mode == 0)
                 {
-                    myDevice.Write(buff, buff.Length, ref bytesWritten);
+                    myDevice.Write(sendall, sendall.Length, ref bytesWritten);
                     int cnt = 0;
                     uint readBytes = 0;
                     do
@@ -49,7 +48,7 @@ namespace PT32USB
                     myDevice.GetRxBytesAvailable(ref readBts);
                     var rb = new byte[readBts];
                     myDevice.Read(rb, readBts, ref readBts);
-                    foreach (byte bt in buff)
+                    foreach (byte bt in sendall)
                     {
                         sb.Append(bt.ToString("X") + " ");
                     }
@@ -63,7 +62,7 @@ namespace PT32USB
                     {
                         // A reply counts only when it starts with 5 and echoes K1 and K2 at bytes
                         // 2 and 3.
-                        if (rb[0] == 5 && rb[2] == K1 && rb[3] == K2) tp = rb[5];
+                        if (rb[0] == 5 && rb[2] == K1 && rb[3] == K2) result = rb[5];
                     }
                 }
                 else
@@ -77,7 +76,7 @@ namespace PT32USB
                             var buff2 = new byte[128];
                             connectStream.Read(buff2, 0, 128); 
                         }
-                        connectStream.Write(buff, 0, buff.Length);
+                        connectStream.Write(sendall, 0, sendall.Length);
                         connectStream.Flush();
                         System.Threading.Thread.Sleep(20);
                         wait();
@@ -89,7 +88,7 @@ namespace PT32USB
                             // Only the bytes that arrived count; a shorter reply leaves 255.
                             if (readBts >= 6)
                             {
-                                if (rb[0] == 5 && rb[2] == K1 && rb[3] == K2) tp = rb[5];
+                                if (rb[0] == 5 && rb[2] == K1 && rb[3] == K2) result = rb[5];
                             }
                            
                         }
@@ -109,7 +108,7 @@ namespace PT32USB
             catch
             {
             }
-            return tp;
+            return result;
         }
     }
 }
