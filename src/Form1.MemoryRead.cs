@@ -33,12 +33,12 @@ namespace PT32USB
             while (thAllReadStarted)
             { Thread.Sleep(100); }
             
-            byte[] readBuffer = new byte[9] {(byte)254, (byte)4, (byte)'V', (byte)'Y', (byte)'P', (byte)253, (byte)254, (byte)13, (byte)10 };
+            byte[] readBuffer = new byte[9] {254, 4, (byte)'V', (byte)'Y', (byte)'P', 253, 254, 13, 10 };
 
             uint num = 0,j=0;
             if (pripojeno)
             {
-                MethodInvoker test = null;
+                MethodInvoker saveAtEndMark = null;
                 myDevice.Write(readBuffer, readBuffer.Length, ref num);//poslani dotazu na cely EEPROM
 
                 int pocet = 0;
@@ -50,11 +50,11 @@ namespace PT32USB
                     myDevice.GetRxBytesAvailable(ref recvB);
                 } while (recvB < 8 && pocet < 100);
                 byte[] inp = new byte[8];
-                myDevice.Read(inp, (uint)8, ref j);
+                myDevice.Read(inp, 8, ref j);
 
                 j = 0;
                 int dataSize = 0;
-                if (inp[0] == (byte)254 && inp[7] == (byte)35 && ((inp[1] << 16) | (inp[2] << 8) | inp[3]) > 7)//dostal jsem tam spravne hlavicku a konec
+                if (inp[0] == 254 && inp[7] == 35 && ((inp[1] << 16) | (inp[2] << 8) | inp[3]) > 7)//dostal jsem tam spravne hlavicku a konec
                 {
                     dataSize = Convert.ToInt32(inp[1]);
                     dataSize = dataSize * 256;
@@ -125,13 +125,13 @@ namespace PT32USB
                     {
                         if ((i + o + 2) < inp.Length)
                         {
-                            if (inp[i + o] == (byte)35 && o < 6)//konec bez EAAEI
+                            if (inp[i + o] == 35 && o < 6)//konec bez EAAEI
                             {
-                                if (inp[i + o + 1] == (byte)253 && inp[i + o + 2] == (byte)254)//nasel jsem EAeAAEI
+                                if (inp[i + o + 1] == 253 && inp[i + o + 2] == 254)//nasel jsem EAeAAEI
                                 {
-                                    if (test == null)
+                                    if (saveAtEndMark == null)
                                     {
-                                        test = delegate()
+                                        saveAtEndMark = delegate()
                                         {
                                             if (saveFile.ShowDialog() == DialogResult.OK)
                                             {
@@ -145,7 +145,7 @@ namespace PT32USB
                                             }
                                         };
                                     }
-                                    this.Invoke(test);
+                                    this.Invoke(saveAtEndMark);
                                     EEdata_read = false; thEERead.Abort(); return;
                                 }
                             }
@@ -191,9 +191,9 @@ namespace PT32USB
                         for (int k = 0, n = 1; k < num && n > 0; k += n)
                             n = connectStream.Read(inp, k, (int)num - k);//cteni do 8 znaku
                         //ted mam prvnich 8 znaku
-                        if (inp[0] == (byte)254 && inp[7] == (byte)35 && ((inp[1] << 16) | (inp[2] << 8) | inp[3]) > 7)//test zda jsem dostal data
+                        if (inp[0] == 254 && inp[7] == 35 && ((inp[1] << 16) | (inp[2] << 8) | inp[3]) > 7)//test zda jsem dostal data
                         {
-                            MethodInvoker test = null, test2 = null;
+                            MethodInvoker saveAtEndMark = null, saveWithoutEndMark = null;
                             lenghtData = Convert.ToInt32(inp[1]);
                             lenghtData = lenghtData * 256;
                             lenghtData += Convert.ToInt32(inp[2]);
@@ -217,8 +217,8 @@ namespace PT32USB
                                 connectStream.ReadTimeout = 5000;
                             do
                             {
-                                int k6 = connectStream.Read(inp, numData, ctene);
-                                numData += k6;
+                                int received = connectStream.Read(inp, numData, ctene);
+                                numData += received;
                                 if ((numData + ctene) > lenghtData)
                                     ctene = lenghtData - numData;
                                 
@@ -235,7 +235,7 @@ namespace PT32USB
                                     }
                                 });
 
-                                if (k6 == 0)
+                                if (received == 0)
                                     pocet_chyb++;
                                 j = 0;
                             } while (numData < lenghtData && pocet_chyb < 100);
@@ -261,13 +261,13 @@ namespace PT32USB
                                     if ((i + o + 2) < inp.Length)
                                     {
 
-                                        if (inp[i + o] == (byte)35 && o < 6)//konec bez EAAEI
+                                        if (inp[i + o] == 35 && o < 6)//konec bez EAAEI
                                         {
-                                            if (inp[i + o + 1] == (byte)253 && inp[i + o + 2] == (byte)254)//nasel jsem EAeAAEI
+                                            if (inp[i + o + 1] == 253 && inp[i + o + 2] == 254)//nasel jsem EAeAAEI
                                             {
-                                                if (test == null)
+                                                if (saveAtEndMark == null)
                                                 {
-                                                    test = delegate()
+                                                    saveAtEndMark = delegate()
                                                     {
                                                         if (saveFile.ShowDialog() == DialogResult.OK)
                                                         {
@@ -281,7 +281,7 @@ namespace PT32USB
                                                         }
                                                     };
                                                 }
-                                                this.Invoke(test);
+                                                this.Invoke(saveAtEndMark);
                                                 EEdata_read = false; thEERead.Abort(); return;
                                             }
                                         }
@@ -289,9 +289,9 @@ namespace PT32USB
                                     }
                                     else//nedostal jsem konec/chybu => ukoncime/ulozime co dostaneme
                                     {
-                                        if (test2 == null)
+                                        if (saveWithoutEndMark == null)
                                         {
-                                            test2 = delegate()//vytvoreni pouze jednou
+                                            saveWithoutEndMark = delegate()//vytvoreni pouze jednou
                                             {
                                                 if (saveFile.ShowDialog() == DialogResult.OK)
                                                 {
@@ -305,7 +305,7 @@ namespace PT32USB
                                                 }
                                             };
                                         }
-                                        this.Invoke(test2);//tato funkce se neprovede pokud vnitrni test probehne
+                                        this.Invoke(saveWithoutEndMark);//tato funkce se neprovede pokud vnitrni test probehne
                                         EEdata_read = false; thEERead.Abort(); return;
                                     }
                                 }
