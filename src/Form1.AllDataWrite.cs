@@ -91,29 +91,29 @@ namespace PT32USB
             }));
             // Only these four language codes are handled. For any other value the labels stay
             // empty strings.
-            string formLevelLabel = "", connectLabel = "", usageMemoryText = "";
+            string usbConnectedText = "", lanConnectedText = "", usageMemoryText = "";
             //language select
             switch (konstanty.language)
             {
 
                 case "cs":
-                    formLevelLabel = "Zařízení připojeno přes USB";
-                    connectLabel = "Zařízení připojeno přes LAN síť";
+                    usbConnectedText = "Zařízení připojeno přes USB";
+                    lanConnectedText = "Zařízení připojeno přes LAN síť";
                     usageMemoryText = ", využitá paměť= ";
                     break;
                 case "en":
-                    formLevelLabel = "Device is connected via USB";
-                    connectLabel = "Device is connected via LAN";
+                    usbConnectedText = "Device is connected via USB";
+                    lanConnectedText = "Device is connected via LAN";
                     usageMemoryText = ", usage memory= ";
                     break;
                 case "de":
-                    formLevelLabel = "Gerät über USB angeschlossen";
-                    connectLabel = "Gerät über LAN-Netzwerk angeschlossen";
+                    usbConnectedText = "Gerät über USB angeschlossen";
+                    lanConnectedText = "Gerät über LAN-Netzwerk angeschlossen";
                     usageMemoryText = ", genutzter Speicher= ";
                     break;
                 case "pl":
-                    formLevelLabel = "Urządzenie jest podłączone przez USB";
-                    connectLabel = "Podłączony poprzez sieć LAN";
+                    usbConnectedText = "Urządzenie jest podłączone przez USB";
+                    lanConnectedText = "Podłączony poprzez sieć LAN";
                     usageMemoryText = ", wykorzystana pamięć= ";
                     break;
             }
@@ -236,7 +236,7 @@ namespace PT32USB
                     connectL = "";
                     // The status text starts from the USB label, and memory usage and IP are
                     // appended to it below.
-                    connectL = formLevelLabel;
+                    connectL = usbConnectedText;
                     //eeprom usage
                     if (eeprom == true)
                     {
@@ -312,10 +312,10 @@ namespace PT32USB
                         // password characters, with the rest left 0. Only the first six characters
                         // of a longer password are sent.
                         buffer = new byte[11] { 16, 0, 0, 0, 0, 0, 0, 0xFD, 0xFE, 13, 10 };
-                        string xx = konstantyControl.newComPass;
-                        for (int i = 0; i < xx.Length && i < 6; i++)
+                        string heslo = konstantyControl.newComPass;
+                        for (int i = 0; i < heslo.Length && i < 6; i++)
                         {
-                            buffer[i + 1] = Convert.ToByte(xx[i]);
+                            buffer[i + 1] = Convert.ToByte(heslo[i]);
                         }
                         myDevice.Write(buffer, buffer.Length, ref nWritten);
                         cas = 0;
@@ -561,7 +561,7 @@ namespace PT32USB
                         }
                     }
                     connectL = "";
-                    connectL = formLevelLabel;
+                    connectL = usbConnectedText;
                     //eeprom usage
                     if (eeprom == true)
                     {
@@ -627,10 +627,10 @@ namespace PT32USB
                         // A 7-byte password frame without a trailer. It uses the same character
                         // layout as the 11-byte version above.
                         outBuffer = new byte[7] { 16, 0, 0, 0, 0, 0, 0 };
-                        string xx = konstantyControl.newComPass;
-                        for (int i = 0; i < xx.Length && i < 6; i++)
+                        string heslo = konstantyControl.newComPass;
+                        for (int i = 0; i < heslo.Length && i < 6; i++)
                         {
-                            outBuffer[i + 1] = Convert.ToByte(xx[i]);
+                            outBuffer[i + 1] = Convert.ToByte(heslo[i]);
                         }
                         myDevice.Write(outBuffer, outBuffer.Length, ref nWritten);
                         cas = 0;
@@ -1075,14 +1075,14 @@ namespace PT32USB
                             this.Invoke(new MethodInvoker(delegate () { this.nacitaniBar.Increment(1); }));
                             if ((inBuffer != null) && (inBuffer[0] == outBuffer[0]) && (inBuffer[1] == outBuffer[1]))
                             {
-                                string qq = "";
+                                string klic = "";
                                 for (int i = 0; i < Convert.ToInt32(inBuffer[2]); i++)
                                 {
-                                    qq += Convert.ToChar(inBuffer[3 + i]);
+                                    klic += Convert.ToChar(inBuffer[3 + i]);
                                 }
                                 // The key is passed through SetPaswd rather than assigned
                                 // directly.
-                                konstanty.SetPaswd(qq);
+                                konstanty.SetPaswd(klic);
                             }
                         }
                         //end
@@ -1182,7 +1182,7 @@ namespace PT32USB
                         {
                             nBytes2 = 128;
                             inBuffer0 = new byte[nBytes2];
-                            connectStream.Read(inBuffer0, 0, (int)nBytes2);
+                            connectStream.Read(inBuffer0, 0, nBytes2);
                             // A reply that echoes the password command with the error marker in
                             // bytes 3-5 means a wrong password. The user is told, the device
                             // settings are reloaded, and the thread ends.
@@ -1265,7 +1265,7 @@ namespace PT32USB
                             {
                                 nBytes2 = 128;
                                 Byte[] inBuffer = new byte[nBytes2];
-                                nBytes2 = connectStream.Read(inBuffer, 0, (int)nBytes2);
+                                nBytes2 = connectStream.Read(inBuffer, 0, nBytes2);
 
                                 // nBytes2 is the count received.
                                 if (nBytes2 > 7)
@@ -1327,7 +1327,7 @@ namespace PT32USB
                                 }
                             }
                             // The status text starts from the LAN label.
-                            connectL = connectLabel;
+                            connectL = lanConnectedText;
                             //eeprom usage
                             if (eeprom == true)
                             {
@@ -1392,7 +1392,7 @@ namespace PT32USB
                             {
                                 nBytes2 = 128;
                                 Byte[] inBuffer = new byte[nBytes2];
-                                connectStream.Read(inBuffer, 0, (int)nBytes2);
+                                connectStream.Read(inBuffer, 0, nBytes2);
                             }
                         }
                     }
@@ -1423,7 +1423,7 @@ namespace PT32USB
                             {
                                 nBytes2 = 128;
                                 inBuffer0 = new byte[nBytes2];
-                                connectStream.Read(inBuffer0, 0, (int)nBytes2);
+                                connectStream.Read(inBuffer0, 0, nBytes2);
                                 if (inBuffer0[0] == 0x4 && inBuffer0[2] == 16 && inBuffer0[3] == 69 && inBuffer0[4] == 114 && inBuffer0[5] == 114)
                                 {
                                     string text = "";
@@ -1486,7 +1486,7 @@ namespace PT32USB
                         {
                             nBytes2 = 128;
                             inBuffer = new byte[nBytes2];
-                            connectStream.Read(inBuffer, 0, (int)nBytes2);
+                            connectStream.Read(inBuffer, 0, nBytes2);
                         }
                         // On LAN the version reply is accepted without a length check, because the
                         // buffer is always 128 bytes.
@@ -1514,7 +1514,7 @@ namespace PT32USB
                         {
                             nBytes2 = 128;
                             inBuffer = new byte[nBytes2];
-                            nBytes2 = connectStream.Read(inBuffer, 0, (int)nBytes2);
+                            nBytes2 = connectStream.Read(inBuffer, 0, nBytes2);
                             if ((nBytes2 > 7) && inBuffer[0] == 5)
                             {
                                 Double aktualniTep = Convert.ToDouble(inBuffer[1]);
@@ -1571,7 +1571,7 @@ namespace PT32USB
                             }
                         }
                         System.Threading.Thread.Sleep(100);
-                        connectL = connectLabel;
+                        connectL = lanConnectedText;
                         //eeprom usage
                         if (eeprom == true)
                         {
@@ -1631,7 +1631,7 @@ namespace PT32USB
                         {
                             nBytes2 = 128;
                             inBuffer = new byte[nBytes2];
-                            connectStream.Read(inBuffer, 0, (int)nBytes2);
+                            connectStream.Read(inBuffer, 0, nBytes2);
                         }
                         Thread.Sleep(50);
                     }
@@ -1646,36 +1646,36 @@ namespace PT32USB
                     if (this.thAllWrite != null)
                     {
                         string poruka = "";
-                        string teeettt2 = "", teeettt3 = "";
+                        string tlacitko = "", stav = "";
                         switch (konstanty.language)
                         {
                             case "cs":
                                 poruka = "Chyba připojení.\n";
-                                teeettt2 = "Připojit";
-                                teeettt3 = "Zařízení nepřipojeno";
+                                tlacitko = "Připojit";
+                                stav = "Zařízení nepřipojeno";
                                 break;
                             case "en":
                                 poruka = "Connection error.\n";
-                                teeettt2 = "Connect";
-                                teeettt3 = "Device not connected";
+                                tlacitko = "Connect";
+                                stav = "Device not connected";
                                 break;
                             case "de":
                                 poruka = "Anschlussfehler.\n";
-                                teeettt2 = "Verbinden";
-                                teeettt3 = "Gerät nicht angeschlossen";
+                                tlacitko = "Verbinden";
+                                stav = "Gerät nicht angeschlossen";
                                 break;
                             case "pl":
                                 poruka = "Błąd podłączenia.\n";
-                                teeettt2 = "Podłącz";
-                                teeettt3 = "Urządzenie nie podłączone";
+                                tlacitko = "Podłącz";
+                                stav = "Urządzenie nie podłączone";
                                 break;
                         }
                         MessageBox.Show(poruka + ex.Message);
                         this.Invoke(new MethodInvoker(delegate ()
                         {
                             connectBox.Image = Properties.Resources.Disconnected;
-                            pripojitButton.Text = teeettt2;
-                            this.connectLabel.Text = teeettt3;
+                            pripojitButton.Text = tlacitko;
+                            this.connectLabel.Text = stav;
                         }));
                         this.thAllWriteStarted = false;
                         this.thAllWrite.Abort();
