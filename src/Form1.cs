@@ -586,7 +586,7 @@ namespace PT32USB
             String[] split;
             String[] ipSplit;
             int i;
-            String IPey, IPev;
+            String previousAddress, previousEntry;
             String PTadr;
             int ptport;
             byte[] b;
@@ -692,27 +692,27 @@ namespace PT32USB
                             connectLabel.Text = stav;
                             ipSplit = ip.ToString().Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
 
-                            IPey = konstanty.adresa[0] + "." + konstanty.adresa[1] + "." + konstanty.adresa[2] + "." +
+                            previousAddress = konstanty.adresa[0] + "." + konstanty.adresa[1] + "." + konstanty.adresa[2] + "." +
                                    konstanty.adresa[3];
                             // The address history is updated only when the new address differs
                             // from the stored one. The previous address:port is moved to the
                             // front, and the list is capped at 10 entries by dropping the last
                             // one.
-                            if (!IPey.Equals(address))
+                            if (!previousAddress.Equals(address))
                             {
                                 //--adresa v Ey + port
-                                IPev = IPey + ":" + konstanty.port.ToString();
+                                previousEntry = previousAddress + ":" + konstanty.port.ToString();
                                 ptport = int.Parse(portBox.Text);
                                 PTadr = address + ":" + ptport;
                                 // Both entries are removed first so that Insert cannot create
                                 // duplicates.
-                                konstanty.IPAdresy.Remove(IPev);
+                                konstanty.IPAdresy.Remove(previousEntry);
                                 konstanty.IPAdresy.Remove(PTadr);
                                 if (konstanty.IPAdresy.Count == 10)
                                 {
                                     konstanty.IPAdresy.RemoveAt(konstanty.IPAdresy.Count - 1);
                                 }
-                                konstanty.IPAdresy.Insert(0, IPev);
+                                konstanty.IPAdresy.Insert(0, previousEntry);
                                 for (i = 0; i < ipSplit.Length; i++)
                                 {
                                     konstanty.adresa[i] = Convert.ToByte(ipSplit[i]);
