@@ -888,7 +888,7 @@ namespace PT32USB {
 				}
 			}
 
-			int it = 0;
+			int pocet_chyb = 0;
 			// There are nine weekly programs, requested one by one with the program number 1..9 in
 			// byte 5 of the request.
 			for(int ii = 0; ii < 9; ii++) { //nacitani 9 programu, kazdy zvlast
@@ -989,7 +989,7 @@ namespace PT32USB {
 								}
 
 								// The failure count resets only after a program has been stored.
-								it = 0;
+								pocet_chyb = 0;
 							}
 						}
 						else {
@@ -1005,9 +1005,9 @@ namespace PT32USB {
 					// A failed program is retried by stepping ii back. After 5 failures in a row
 					// it is skipped and the count restarts. Skipped programs also skip their
 					// progress step.
-					it++;
-					if(it == 5) {
-						it = 0;
+					pocet_chyb++;
+					if(pocet_chyb == 5) {
+						pocet_chyb = 0;
 						continue;
 					}
 					
@@ -1082,12 +1082,12 @@ namespace PT32USB {
 					else {
 						if((inData[5] & 0x01) == 0x01) {
 							rezimy.rezim = 0;
-							rezimy.ateplota = Convert.ToByte(inData[6]);
+							rezimy.ateplota = inData[6];
 							rezimy.ateplota /= 2;
 						}
 						else {
 							rezimy.rezim = 1;
-							rezimy.mteplota = Convert.ToByte(inData[6]);
+							rezimy.mteplota = inData[6];
 							rezimy.mteplota /= 2;
 						}
 
