@@ -165,7 +165,7 @@ namespace PT32USB {
 						
 						Invoke(new MethodInvoker(delegate() {
 							konstanty.light = inBytel == 0x4E ? 1 : 2;
-							new HeatingIconUpdate { owner = ui, inBytel = inBytel }.ShowAction();
+							new HeatingIconUpdate { owner = formReference, inBytel = inBytel }.ShowAction();
 							if(actionBox.Visible) actionBox.Visible = false;
 							actionBox.Visible = true;
 						}));
@@ -181,7 +181,7 @@ namespace PT32USB {
 					double poz = Convert.ToDouble(inData[6]);
 					poz /= 2;
 
-					Invoke(new MethodInvoker(delegate() { new TemperatureLabelUpdate { owner = ui, act = aktT, poz = poz }.ShowTemperatures(); }));
+					Invoke(new MethodInvoker(delegate() { new TemperatureLabelUpdate { owner = formReference, act = aktT, poz = poz }.ShowTemperatures(); }));
 				}
 				System.Threading.Thread.Sleep(100);
 				//cteni casu
@@ -378,7 +378,7 @@ namespace PT32USB {
 					myDevice.Read(inData, countR, ref countR);
 				}
 
-				Invoke(new MethodInvoker(delegate() { new ConnectionLabelUpdate { owner = ui, connectL = connectL }.ShowConnection(); ballonInfo1.ShowInfo(); })); //volani overovani hesla
+				Invoke(new MethodInvoker(delegate() { new ConnectionLabelUpdate { owner = formReference, connectL = connectL }.ShowConnection(); ballonInfo1.ShowInfo(); })); //volani overovani hesla
 
 				
 			} //konec 1. usb casti cteni z monitoru
@@ -491,7 +491,7 @@ namespace PT32USB {
 
 						}
 
-						Invoke(new MethodInvoker(delegate() { new ConnectionLabelUpdate { owner = ui, connectL = connectL }.ShowConnection(); ballonInfo1.ShowInfo(); }));
+						Invoke(new MethodInvoker(delegate() { new ConnectionLabelUpdate { owner = formReference, connectL = connectL }.ShowConnection(); ballonInfo1.ShowInfo(); }));
 
 						System.Threading.Thread.Sleep(100);
 
@@ -539,7 +539,7 @@ namespace PT32USB {
 
 									Invoke(new MethodInvoker(delegate() {
 										konstanty.light = inBytel == 0x4E ? 1 : 2;
-										new HeatingIconUpdate { owner = ui, inBytel = inBytel }.ShowAction();
+										new HeatingIconUpdate { owner = formReference, inBytel = inBytel }.ShowAction();
 										if(actionBox.Visible) actionBox.Visible = false;
 										actionBox.Visible = true;
 									}));
@@ -553,7 +553,7 @@ namespace PT32USB {
 								double poz = Convert.ToDouble(inData[6]);
 								poz /= 2;
 
-								Invoke(new MethodInvoker(delegate() { new TemperatureLabelUpdate { owner = ui, act = aktT, poz = poz }.ShowTemperatures(); }));
+								Invoke(new MethodInvoker(delegate() { new TemperatureLabelUpdate { owner = formReference, act = aktT, poz = poz }.ShowTemperatures(); }));
 							}
 						}
 
@@ -888,7 +888,7 @@ namespace PT32USB {
 				}
 			}
 
-			int it = 0;
+			int pocet_chyb = 0;
 			// There are nine weekly programs, requested one by one with the program number 1..9 in
 			// byte 5 of the request.
 			for(int ii = 0; ii < 9; ii++) { //nacitani 9 programu, kazdy zvlast
@@ -989,7 +989,7 @@ namespace PT32USB {
 								}
 
 								// The failure count resets only after a program has been stored.
-								it = 0;
+								pocet_chyb = 0;
 							}
 						}
 						else {
@@ -1005,9 +1005,9 @@ namespace PT32USB {
 					// A failed program is retried by stepping ii back. After 5 failures in a row
 					// it is skipped and the count restarts. Skipped programs also skip their
 					// progress step.
-					it++;
-					if(it == 5) {
-						it = 0;
+					pocet_chyb++;
+					if(pocet_chyb == 5) {
+						pocet_chyb = 0;
 						continue;
 					}
 					
@@ -1082,12 +1082,12 @@ namespace PT32USB {
 					else {
 						if((inData[5] & 0x01) == 0x01) {
 							rezimy.rezim = 0;
-							rezimy.ateplota = Convert.ToByte(inData[6]);
+							rezimy.ateplota = inData[6];
 							rezimy.ateplota /= 2;
 						}
 						else {
 							rezimy.rezim = 1;
-							rezimy.mteplota = Convert.ToByte(inData[6]);
+							rezimy.mteplota = inData[6];
 							rezimy.mteplota /= 2;
 						}
 
