@@ -175,9 +175,9 @@ namespace PT32USB
                             // bit 0x40 of byte 5 for its sign. Example: byte 2 = 20 and byte 3 =
                             // 0x35 give 20.3.
                             double requiValue = Convert.ToDouble(inBuffer[2]);
-                            byte dd = Convert.ToByte(inBuffer[3] & 0xf0);
-                            dd = Convert.ToByte(dd >> 4);
-                            pom = Convert.ToDouble(dd);
+                            byte desetiny = Convert.ToByte(inBuffer[3] & 0xf0);
+                            desetiny = Convert.ToByte(desetiny >> 4);
+                            pom = Convert.ToDouble(desetiny);
                             pom /= 10;
                             requiValue += pom;
                             // Bit 0x04 of byte 5 clear means the device reports no data memory.
@@ -261,7 +261,7 @@ namespace PT32USB
                         inBuffer = new byte[nBytes];
                         myDevice.Read(inBuffer, nBytes, ref nBytes);
 
-                        double pp = 0;
+                        double vyuziti = 0;
                         // More than 10 bytes is required so that index 10 exists.
                         if (nBytes > 0 && inBuffer[0] == 0xFE && nBytes > 10)
                         {
@@ -280,9 +280,9 @@ namespace PT32USB
                             used = used * 256;
                             used += inBuffer[6];
 
-                            pp = 100 * used;
-                            pp = pp / size;
-                            connectL += usageMemoryText + pp.ToString("F2") + "%";
+                            vyuziti = 100 * used;
+                            vyuziti = vyuziti / size;
+                            connectL += usageMemoryText + vyuziti.ToString("F2") + "%";
                         }
                     }
                     //END
@@ -513,9 +513,9 @@ namespace PT32USB
                                 nowValue *= -1;
 
                             double requiValue = Convert.ToDouble(inBuffer[2]);
-                            byte dd = Convert.ToByte(inBuffer[3] & 0xf0);
-                            dd = Convert.ToByte(dd >> 4);
-                            pom = Convert.ToDouble(dd);
+                            byte desetiny = Convert.ToByte(inBuffer[3] & 0xf0);
+                            desetiny = Convert.ToByte(desetiny >> 4);
+                            pom = Convert.ToDouble(desetiny);
                             pom /= 10;
                             requiValue += pom;
                             // The same memory-present test as in the full read, written as a
@@ -584,7 +584,7 @@ namespace PT32USB
                         inBuffer = new byte[nBytes];
                         myDevice.Read(inBuffer, nBytes, ref nBytes);
 
-                        double pp = 0;
+                        double vyuziti = 0;
                         if (nBytes > 0 && inBuffer[0] == 0xFE && nBytes > 10)
                         {
                             int size = inBuffer[8];
@@ -599,9 +599,9 @@ namespace PT32USB
                             used = used * 256;
                             used += inBuffer[6];
 
-                            pp = 100 * used;
-                            pp = pp / size;
-                            connectL += usageMemoryText + pp.ToString("F2") + "%";
+                            vyuziti = 100 * used;
+                            vyuziti = vyuziti / size;
+                            connectL += usageMemoryText + vyuziti.ToString("F2") + "%";
                         }
                     }
                     //END
@@ -1280,9 +1280,9 @@ namespace PT32USB
                                             aktualniTep *= -1;
 
                                         double pozadTeplota = Convert.ToDouble(inBuffer[2]);
-                                        byte dd = Convert.ToByte(inBuffer[3] & 0xf0);
-                                        dd = Convert.ToByte(dd >> 4);
-                                        pom = Convert.ToDouble(dd);
+                                        byte desetiny = Convert.ToByte(inBuffer[3] & 0xf0);
+                                        desetiny = Convert.ToByte(desetiny >> 4);
+                                        pom = Convert.ToDouble(desetiny);
                                         pom /= 10;
                                         pozadTeplota += pom;
                                         if ((inBuffer[5] & 0x04) != 0x04)
@@ -1344,7 +1344,7 @@ namespace PT32USB
                                     nBytes2 = 128;
                                     Byte[] inBuffer = new byte[nBytes2];
                                     nBytes2 = connectStream.Read(inBuffer, 0, inBuffer.Length);
-                                    double pp = 0;
+                                    double vyuziti = 0;
                                     if (nBytes2 > 0 && inBuffer[0] == 0xFE && nBytes2 > 10)
                                     {
                                         int size = inBuffer[8];
@@ -1359,9 +1359,9 @@ namespace PT32USB
                                         used = used * 256;
                                         used += inBuffer[6];
 
-                                        pp = 100 * used;
-                                        pp = pp / size;
-                                        connectL += usageMemoryText + pp.ToString("F2") + "%";
+                                        vyuziti = 100 * used;
+                                        vyuziti = vyuziti / size;
+                                        connectL += usageMemoryText + vyuziti.ToString("F2") + "%";
                                     }
                                 }
                                 // On LAN, connectL is published only when the memory query ran.
@@ -1525,9 +1525,9 @@ namespace PT32USB
                                     aktualniTep *= -1;
 
                                 double pozadTeplota = Convert.ToDouble(inBuffer[2]);
-                                byte tye = Convert.ToByte(inBuffer[3] & 0xf0);
-                                tye = Convert.ToByte(tye >> 4);
-                                pom = Convert.ToDouble(tye);
+                                byte desetiny = Convert.ToByte(inBuffer[3] & 0xf0);
+                                desetiny = Convert.ToByte(desetiny >> 4);
+                                pom = Convert.ToDouble(desetiny);
                                 pom /= 10;
                                 pozadTeplota += pom;
                                 if ((inBuffer[5] & 0x04) != 0x04)
@@ -1601,9 +1601,9 @@ namespace PT32USB
                                     used = used * 256;
                                     used += inBuffer[6];
 
-                                    double pp = 100 * used;
-                                    pp = pp / size;
-                                    connectL += usageMemoryText + pp.ToString("F2") + "%";
+                                    double vyuziti = 100 * used;
+                                    vyuziti = vyuziti / size;
+                                    connectL += usageMemoryText + vyuziti.ToString("F2") + "%";
                                 }
                             }
 
