@@ -29,7 +29,7 @@ namespace PT32USB
             // 
             resources.ApplyResources(this.button1, "button1");
             this.button1.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.button1.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(128)))), ((int)(((byte)(0)))));
+            this.button1.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(255, 128, 0);
             this.button1.FlatAppearance.BorderSize = 4;
             this.button1.Name = "button1";
             this.button1.UseVisualStyleBackColor = true;
