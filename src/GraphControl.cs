@@ -75,7 +75,7 @@ namespace PT32USB
         /// </summary>
         public bool nacist, zmena;
         private bool landscape = true;
-        private Point git;
+        private Point tooltipPoint;
         
         /// <summary>
         /// A new resource manager per control; any failure, such as an unknown culture code, is
@@ -86,14 +86,13 @@ namespace PT32USB
              bool nacteno = graphChart.Visible;
              try
              {
-                 foreach (Control my in Controls)
+                 foreach (Control control in Controls)
                  {
                      ComponentResourceManager resources = new ComponentResourceManager(typeof(GraphControl));
-                     resources.ApplyResources(my, my.Name, new CultureInfo(konstanty.language));
-                     if (my is graphInfo)
+                     resources.ApplyResources(control, control.Name, new CultureInfo(konstanty.language));
+                     if (control is graphInfo)
                      {
-                         graphInfo gn = my as graphInfo;
-                         gn.change_language(konstanty.language);
+                         ((graphInfo)control).change_language(konstanty.language);
                      }
                  }
              }
@@ -137,7 +136,7 @@ namespace PT32USB
             }
 
             // Tooltip anchor until the first resize moves it to the chart centre.
-            this.git = new Point(100, 100);
+            this.tooltipPoint = new Point(100, 100);
 
             this.printDocument.DefaultPageSettings.Landscape = true;
         }
@@ -258,7 +257,7 @@ namespace PT32USB
                 b /= 2;
                 if(this.GraphInfo!=null)
                 GraphInfo.Location = new Point(a, b);
-                this.git = new Point(graphChart.Location.X + graphChart.Width/2, graphChart.Location.Y + graphChart.Height/2);
+                this.tooltipPoint = new Point(graphChart.Location.X + graphChart.Width/2, graphChart.Location.Y + graphChart.Height/2);
             }
         }
 
@@ -631,7 +630,7 @@ namespace PT32USB
                         text = "Lewym przyciskiem myszy - powiększenie wykresu\nPrawym przyciskiem myszy – zmniejszenie wykresu ";
                         break;
                 }
-                graphInfoTool.Show(text, this, this.git, 5000);
+                graphInfoTool.Show(text, this, this.tooltipPoint, 5000);
             }
 
         }
