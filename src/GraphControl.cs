@@ -339,13 +339,13 @@ namespace PT32USB
 			double PrintHeight=0.0,PrintWidth=0.0,PageHeight=0.0,PageWidth=0.0;
             if (e.PageSettings.Landscape)
             {
-                PageHeight = (int)this.printDocument.PrinterSettings.DefaultPageSettings.PaperSize.Width;
-                PageWidth = (int)this.printDocument.PrinterSettings.DefaultPageSettings.PaperSize.Height-10;
+                PageHeight = this.printDocument.PrinterSettings.DefaultPageSettings.PaperSize.Width;
+                PageWidth = this.printDocument.PrinterSettings.DefaultPageSettings.PaperSize.Height-10;
             }
             else
             {
-                PageHeight = (int)this.printDocument.PrinterSettings.DefaultPageSettings.PaperSize.Height;
-                PageWidth = (int)this.printDocument.PrinterSettings.DefaultPageSettings.PaperSize.Width-10;
+                PageHeight = this.printDocument.PrinterSettings.DefaultPageSettings.PaperSize.Height;
+                PageWidth = this.printDocument.PrinterSettings.DefaultPageSettings.PaperSize.Width-10;
             }
 			
 			// Scale factor first; the same variable is then reused for the scaled height. Example:
@@ -525,13 +525,13 @@ namespace PT32USB
                         // addresses the same record in each.
                         for (int j = 0; j < count; j += prescale)
                         {
-                            graphChart.Series["namerana"].Points.AddXY((object)this.namerana[start + j].datum, new object[] {
+                            graphChart.Series["namerana"].Points.AddXY(this.namerana[start + j].datum, new object[] {
                                 this.namerana[start + j].teplota
                             });
-                            graphChart.Series["pozadovana"].Points.AddXY((object)this.pozadovana[start + j].datum, new object[] {
+                            graphChart.Series["pozadovana"].Points.AddXY(this.pozadovana[start + j].datum, new object[] {
                                 this.pozadovana[start + j].teplota
                             });
-                            graphChart.Series["kotel"].Points.AddXY((object)this.kotel[start + j].datum, new object[] {
+                            graphChart.Series["kotel"].Points.AddXY(this.kotel[start + j].datum, new object[] {
                                 this.kotel[start + j].teplota
                             });
                         }
@@ -557,13 +557,13 @@ namespace PT32USB
                     }
                     for (int j = 0; j < count; j += prescale)
                     {
-                        graphChart.Series["namerana"].Points.AddXY((object)this.namerana[j].datum, new object[] {
+                        graphChart.Series["namerana"].Points.AddXY(this.namerana[j].datum, new object[] {
                                 this.namerana[j].teplota
                             });
-                        graphChart.Series["pozadovana"].Points.AddXY((object)this.pozadovana[j].datum, new object[] {
+                        graphChart.Series["pozadovana"].Points.AddXY(this.pozadovana[j].datum, new object[] {
                                 this.pozadovana[j].teplota
                             });
-                        graphChart.Series["kotel"].Points.AddXY((object)this.kotel[j].datum, new object[] {
+                        graphChart.Series["kotel"].Points.AddXY(this.kotel[j].datum, new object[] {
                                 this.kotel[j].teplota
                             });
                     }
@@ -592,13 +592,13 @@ namespace PT32USB
                 }
                 for (int i = 0; i < count; i += prescale)
                 {
-                    graphChart.Series["namerana"].Points.AddXY((object)this.namerana[i].datum, new object[] {
+                    graphChart.Series["namerana"].Points.AddXY(this.namerana[i].datum, new object[] {
                             this.namerana[i].teplota
                         });
-                    graphChart.Series["pozadovana"].Points.AddXY((object)this.pozadovana[i].datum, new object[] {
+                    graphChart.Series["pozadovana"].Points.AddXY(this.pozadovana[i].datum, new object[] {
                             this.pozadovana[i].teplota
                         });
-                    graphChart.Series["kotel"].Points.AddXY((object)this.kotel[i].datum, new object[] {
+                    graphChart.Series["kotel"].Points.AddXY(this.kotel[i].datum, new object[] {
                             this.kotel[i].teplota
                         });
                 }
@@ -707,7 +707,7 @@ namespace PT32USB
                                     DateTime datum = new DateTime(year, month, day, hour, minute, 0);
                                     namerana.Add(new ZdrojDat(datum, namerana_temp));
                                     pozadovana.Add(new ZdrojDat(datum, pozadovana_temp));
-                                    this.kotel.Add(new ZdrojDat(datum, (double)kotel));
+                                    this.kotel.Add(new ZdrojDat(datum, kotel));
                                 }
                             }
                             // Thin the points so roughly one is drawn per pixel of chart width.
@@ -727,13 +727,13 @@ namespace PT32USB
                             }
                             for (int i = 0; i < count; i += prescale)
                             {
-                                graphChart.Series["namerana"].Points.AddXY((object)this.namerana[i].datum, new object[] {
+                                graphChart.Series["namerana"].Points.AddXY(this.namerana[i].datum, new object[] {
                                     this.namerana[i].teplota
                                 });
-                                graphChart.Series["pozadovana"].Points.AddXY((object)this.pozadovana[i].datum, new object[] {
+                                graphChart.Series["pozadovana"].Points.AddXY(this.pozadovana[i].datum, new object[] {
                                     this.pozadovana[i].teplota
                                 });
-                                graphChart.Series["kotel"].Points.AddXY((object)this.kotel[i].datum, new object[] {
+                                graphChart.Series["kotel"].Points.AddXY(this.kotel[i].datum, new object[] {
                                     this.kotel[i].teplota
                                 });
                             }
