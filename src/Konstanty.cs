@@ -230,26 +230,24 @@ namespace PT32USB
 
             //generate a random password
 
-            var PASWD1 = new StringBuilder();
-            var rn = RandomNumberGenerator.Create();
-            var rb = new byte[1];
-            char o;
-            int count1 = 0;
+            var randomPwd = new StringBuilder();
+            var rng = RandomNumberGenerator.Create();
+            var randomByte = new byte[1];
+            char character;
 
-            while (PASWD1.Length < 24)
+            while (randomPwd.Length < 24)
             {
-                rn.GetBytes(rb);
-                o = Convert.ToChar(48 + rb[0] % 74);
-                if (char.IsDigit(o) || char.IsUpper(o) || char.IsLower(o))
+                rng.GetBytes(randomByte);
+                character = Convert.ToChar(48 + randomByte[0] % 74);
+                if (char.IsDigit(character) || char.IsUpper(character) || char.IsLower(character))
                 {
 
-                    PASWD1.Append(o);
+                    randomPwd.Append(character);
                 }
-                count1++;
 
             }
 
-            PWD = PASWD1.ToString();
+            PWD = randomPwd.ToString();
           
             SetPaswd("12345678");
             SetAPPaswd("12345678");
