@@ -251,12 +251,12 @@ namespace PT32USB
                      this.Controls.Add(GraphInfo);
                      GraphInfo.Visible = true;
                 }
-                int a = this.Size.Width - GraphInfo.Width;
-                a /= 2;
-                int b = this.Size.Height - GraphInfo.Height - 50;
-                b /= 2;
+                int left = this.Size.Width - GraphInfo.Width;
+                left /= 2;
+                int top = this.Size.Height - GraphInfo.Height - 50;
+                top /= 2;
                 if(this.GraphInfo!=null)
-                GraphInfo.Location = new Point(a, b);
+                GraphInfo.Location = new Point(left, top);
                 this.tooltipPoint = new Point(graphChart.Location.X + graphChart.Width/2, graphChart.Location.Y + graphChart.Height/2);
             }
         }
