@@ -75,7 +75,7 @@ namespace PT32USB
         /// </summary>
         public bool nacist, zmena;
         private bool landscape = true;
-        private Point git;
+        private Point tooltipPoint;
         
         /// <summary>
         /// A new resource manager per control; any failure, such as an unknown culture code, is
@@ -86,14 +86,13 @@ namespace PT32USB
              bool nacteno = graphChart.Visible;
              try
              {
-                 foreach (Control my in Controls)
+                 foreach (Control control in Controls)
                  {
                      ComponentResourceManager resources = new ComponentResourceManager(typeof(GraphControl));
-                     resources.ApplyResources(my, my.Name, new CultureInfo(konstanty.language));
-                     if (my is graphInfo)
+                     resources.ApplyResources(control, control.Name, new CultureInfo(konstanty.language));
+                     if (control is graphInfo)
                      {
-                         graphInfo gn = my as graphInfo;
-                         gn.change_language(konstanty.language);
+                         ((graphInfo)control).change_language(konstanty.language);
                      }
                  }
              }
@@ -137,7 +136,7 @@ namespace PT32USB
             }
 
             // Tooltip anchor until the first resize moves it to the chart centre.
-            this.git = new Point(100, 100);
+            this.tooltipPoint = new Point(100, 100);
 
             this.printDocument.DefaultPageSettings.Landscape = true;
         }
@@ -252,13 +251,13 @@ namespace PT32USB
                      this.Controls.Add(GraphInfo);
                      GraphInfo.Visible = true;
                 }
-                int a = this.Size.Width - GraphInfo.Width;
-                a /= 2;
-                int b = this.Size.Height - GraphInfo.Height - 50;
-                b /= 2;
+                int left = this.Size.Width - GraphInfo.Width;
+                left /= 2;
+                int top = this.Size.Height - GraphInfo.Height - 50;
+                top /= 2;
                 if(this.GraphInfo!=null)
-                GraphInfo.Location = new Point(a, b);
-                this.git = new Point(graphChart.Location.X + graphChart.Width/2, graphChart.Location.Y + graphChart.Height/2);
+                GraphInfo.Location = new Point(left, top);
+                this.tooltipPoint = new Point(graphChart.Location.X + graphChart.Width/2, graphChart.Location.Y + graphChart.Height/2);
             }
         }
 
@@ -340,13 +339,13 @@ namespace PT32USB
 			double PrintHeight=0.0,PrintWidth=0.0,PageHeight=0.0,PageWidth=0.0;
             if (e.PageSettings.Landscape)
             {
-                PageHeight = (int)this.printDocument.PrinterSettings.DefaultPageSettings.PaperSize.Width;
-                PageWidth = (int)this.printDocument.PrinterSettings.DefaultPageSettings.PaperSize.Height-10;
+                PageHeight = this.printDocument.PrinterSettings.DefaultPageSettings.PaperSize.Width;
+                PageWidth = this.printDocument.PrinterSettings.DefaultPageSettings.PaperSize.Height-10;
             }
             else
             {
-                PageHeight = (int)this.printDocument.PrinterSettings.DefaultPageSettings.PaperSize.Height;
-                PageWidth = (int)this.printDocument.PrinterSettings.DefaultPageSettings.PaperSize.Width-10;
+                PageHeight = this.printDocument.PrinterSettings.DefaultPageSettings.PaperSize.Height;
+                PageWidth = this.printDocument.PrinterSettings.DefaultPageSettings.PaperSize.Width-10;
             }
 			
 			// Scale factor first; the same variable is then reused for the scaled height. Example:
@@ -526,13 +525,13 @@ namespace PT32USB
                         // addresses the same record in each.
                         for (int j = 0; j < count; j += prescale)
                         {
-                            graphChart.Series["namerana"].Points.AddXY((object)this.namerana[start + j].datum, new object[] {
+                            graphChart.Series["namerana"].Points.AddXY(this.namerana[start + j].datum, new object[] {
                                 this.namerana[start + j].teplota
                             });
-                            graphChart.Series["pozadovana"].Points.AddXY((object)this.pozadovana[start + j].datum, new object[] {
+                            graphChart.Series["pozadovana"].Points.AddXY(this.pozadovana[start + j].datum, new object[] {
                                 this.pozadovana[start + j].teplota
                             });
-                            graphChart.Series["kotel"].Points.AddXY((object)this.kotel[start + j].datum, new object[] {
+                            graphChart.Series["kotel"].Points.AddXY(this.kotel[start + j].datum, new object[] {
                                 this.kotel[start + j].teplota
                             });
                         }
@@ -558,13 +557,13 @@ namespace PT32USB
                     }
                     for (int j = 0; j < count; j += prescale)
                     {
-                        graphChart.Series["namerana"].Points.AddXY((object)this.namerana[j].datum, new object[] {
+                        graphChart.Series["namerana"].Points.AddXY(this.namerana[j].datum, new object[] {
                                 this.namerana[j].teplota
                             });
-                        graphChart.Series["pozadovana"].Points.AddXY((object)this.pozadovana[j].datum, new object[] {
+                        graphChart.Series["pozadovana"].Points.AddXY(this.pozadovana[j].datum, new object[] {
                                 this.pozadovana[j].teplota
                             });
-                        graphChart.Series["kotel"].Points.AddXY((object)this.kotel[j].datum, new object[] {
+                        graphChart.Series["kotel"].Points.AddXY(this.kotel[j].datum, new object[] {
                                 this.kotel[j].teplota
                             });
                     }
@@ -593,13 +592,13 @@ namespace PT32USB
                 }
                 for (int i = 0; i < count; i += prescale)
                 {
-                    graphChart.Series["namerana"].Points.AddXY((object)this.namerana[i].datum, new object[] {
+                    graphChart.Series["namerana"].Points.AddXY(this.namerana[i].datum, new object[] {
                             this.namerana[i].teplota
                         });
-                    graphChart.Series["pozadovana"].Points.AddXY((object)this.pozadovana[i].datum, new object[] {
+                    graphChart.Series["pozadovana"].Points.AddXY(this.pozadovana[i].datum, new object[] {
                             this.pozadovana[i].teplota
                         });
-                    graphChart.Series["kotel"].Points.AddXY((object)this.kotel[i].datum, new object[] {
+                    graphChart.Series["kotel"].Points.AddXY(this.kotel[i].datum, new object[] {
                             this.kotel[i].teplota
                         });
                 }
@@ -631,7 +630,7 @@ namespace PT32USB
                         text = "Lewym przyciskiem myszy - powiększenie wykresu\nPrawym przyciskiem myszy – zmniejszenie wykresu ";
                         break;
                 }
-                graphInfoTool.Show(text, this, this.git, 5000);
+                graphInfoTool.Show(text, this, this.tooltipPoint, 5000);
             }
 
         }
@@ -708,7 +707,7 @@ namespace PT32USB
                                     DateTime datum = new DateTime(year, month, day, hour, minute, 0);
                                     namerana.Add(new ZdrojDat(datum, namerana_temp));
                                     pozadovana.Add(new ZdrojDat(datum, pozadovana_temp));
-                                    this.kotel.Add(new ZdrojDat(datum, (double)kotel));
+                                    this.kotel.Add(new ZdrojDat(datum, kotel));
                                 }
                             }
                             // Thin the points so roughly one is drawn per pixel of chart width.
@@ -728,13 +727,13 @@ namespace PT32USB
                             }
                             for (int i = 0; i < count; i += prescale)
                             {
-                                graphChart.Series["namerana"].Points.AddXY((object)this.namerana[i].datum, new object[] {
+                                graphChart.Series["namerana"].Points.AddXY(this.namerana[i].datum, new object[] {
                                     this.namerana[i].teplota
                                 });
-                                graphChart.Series["pozadovana"].Points.AddXY((object)this.pozadovana[i].datum, new object[] {
+                                graphChart.Series["pozadovana"].Points.AddXY(this.pozadovana[i].datum, new object[] {
                                     this.pozadovana[i].teplota
                                 });
-                                graphChart.Series["kotel"].Points.AddXY((object)this.kotel[i].datum, new object[] {
+                                graphChart.Series["kotel"].Points.AddXY(this.kotel[i].datum, new object[] {
                                     this.kotel[i].teplota
                                 });
                             }
