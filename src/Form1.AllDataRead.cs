@@ -737,7 +737,7 @@ namespace PT32USB {
 				}
 			
 
-				string at = "";
+				string tel_cislo = "";
 
 				for(int i = 0; i < 15; i++) {
 					// Byte.Parse(i.ToString()) is just i as a byte, so the second key byte runs
@@ -746,23 +746,23 @@ namespace PT32USB {
 					if(bt != 0xFF) {
 						// Each character arrives as a digit value offset by 0x30. 0x21 is mapped
 						// to a space. Positions that fail are dropped, which shortens the string.
-						at += Convert.ToChar((bt == 0x21) ? 0x20 : bt + 0x30);
+						tel_cislo += Convert.ToChar((bt == 0x21) ? 0x20 : bt + 0x30);
 					}
 				}
 
-				konstanty.CONST_Cislo = at;
+				konstanty.CONST_Cislo = tel_cislo;
 
-				string bt_GSMversion = "";
+				string pin_master = "";
 
 				for(int i = 0; i < 4; i++) {
 					bt = read_constants(strMem, typS, 0x50, Byte.Parse(i.ToString()));
 
 					if(bt != 0xFF) {
-						bt_GSMversion += Convert.ToChar((bt == 0x21) ? 0x20 : bt + 0x30);
+						pin_master += Convert.ToChar((bt == 0x21) ? 0x20 : bt + 0x30);
 					}
 				}
 
-				konstanty.CONST13 = bt_GSMversion;
+				konstanty.CONST13 = pin_master;
 			}
 
 			bt = read_constants(strMem, typS, 0x4C, 0x4B);
@@ -787,18 +787,18 @@ namespace PT32USB {
 				konstanty.CONST17 = pinkod;
 			}
 
-			string msc = "";
+			string datum_udrzby = "";
 
 			bt = read_constants(strMem, typS, 0x52, 0x44);
 			if(bt != 0xFF) {
-				msc += bt.ToString() + ".";
+				datum_udrzby += bt.ToString() + ".";
 			}
 			else strMemL.Append("Den udrzby\n");
 
 			bt = read_constants(strMem, typS, 0x52, 0x4D);
 			if(bt != 0xFF) {
 				// The month is stored zero-based on the device, so 1 is added before display.
-				msc += (bt + 1).ToString() + ".";
+				datum_udrzby += (bt + 1).ToString() + ".";
 			}
 			else strMemL.Append("Mesiac udrzby\n");
 
@@ -807,7 +807,7 @@ namespace PT32USB {
 			if(bt != 0xFF) {
 				int i = Convert.ToInt32(bt);
 				i += 2000;
-				msc += i.ToString();
+				datum_udrzby += i.ToString();
 			}
 			else strMemL.Append("Rok udrzby\n");
 
@@ -816,8 +816,8 @@ namespace PT32USB {
 
 			// The maintenance date is kept only if the "d.M.yyyy" text is a date, whatever the
 			// culture. A missing part makes parsing fail and leaves CONST18 unchanged.
-			if(DateTime.TryParseExact(msc, "d.M.yyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out dta)) {
-				konstanty.CONST18 = msc;
+			if(DateTime.TryParseExact(datum_udrzby, "d.M.yyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out dta)) {
+				konstanty.CONST18 = datum_udrzby;
 			}
 
 			string head = "";
