@@ -128,7 +128,7 @@ namespace PT32USB {
 				// byte 2.
 				if(countR > 7 && inData[0] == 0x05) {
 					
-					double pozT;
+					double requiValue;
 
 					double aktT = Convert.ToDouble(inData[1]);
 					double tmp = Convert.ToDouble(inData[3] & 0x0F);
@@ -140,13 +140,13 @@ namespace PT32USB {
 					if((inData[5] & 0x80) == 0x80)
 						aktT *= -1;
 										
-					pozT = Convert.ToDouble(inData[2]);
+					requiValue = Convert.ToDouble(inData[2]);
 					
 					byte temp_b = Convert.ToByte(inData[3] & 0xF0);
 					temp_b = (byte)(temp_b >> 4);
 					tmp = Convert.ToDouble(temp_b);
 					tmp /= 10;
-					pozT += tmp;
+					requiValue += tmp;
 					// When bit 0x04 of byte 5 is clear, the memory load and erase controls are
 					// hidden and charting is told there is no memory.
 					if((inData[5] & 0x04) != 0x04) {
@@ -155,7 +155,7 @@ namespace PT32USB {
 					}
 
 					if((inData[5] & 0x40) == 0x40)
-						pozT *= -1;
+						requiValue *= -1;
 
 					// Bit 0x40 of byte 7 triggers an extra constant read, and the action box is
 					// shown. It is hidden first so that it reappears.
@@ -175,7 +175,7 @@ namespace PT32USB {
 					}
 
 					// A nonzero second value replaces the measured temperature in the display.
-					if(pozT != 0.0d) aktT = pozT;
+					if(requiValue != 0.0d) aktT = requiValue;
 
 					// The target temperature is sent in half degrees, so 45 becomes 22.5.
 					double poz = Convert.ToDouble(inData[6]);
@@ -508,7 +508,7 @@ namespace PT32USB {
 
 							if(countR > 7 && inData[0] == 0x05) {
 
-								double pozT;
+								double requiValue;
 
 								double aktT = Convert.ToDouble(inData[1]);
 								double tmp = Convert.ToDouble(inData[3] & 0x0F);
@@ -518,20 +518,20 @@ namespace PT32USB {
 								if((inData[5] & 0x80) == 0x80)
 									aktT *= -1;
 
-								pozT = Convert.ToDouble(inData[2]);
+								requiValue = Convert.ToDouble(inData[2]);
 
 								byte temp_b = Convert.ToByte(inData[3] & 0xF0);
 								temp_b = (byte)(temp_b >> 4);
 								tmp = Convert.ToDouble(temp_b);
 								tmp /= 10;
-								pozT += tmp;
+								requiValue += tmp;
 								if((inData[5] & 0x04) != 0x04) {
 									eeprom = false;
 									Invoke((MethodInvoker)delegate() { loadMemory.Visible = false; eraseMemory.Visible = false; grafControl.eeprom = false; });
 								}
 
 								if((inData[5] & 0x40) == 0x40)
-									pozT *= -1;
+									requiValue *= -1;
 
 								if((inData[7] & 0x40) == 0x40) {
 
@@ -548,7 +548,7 @@ namespace PT32USB {
 									Invoke(new MethodInvoker(delegate() { actionBox.Visible = false; }));
 								}
 
-								if(pozT != 0.0d) aktT = pozT;
+								if(requiValue != 0.0d) aktT = requiValue;
 
 								double poz = Convert.ToDouble(inData[6]);
 								poz /= 2;

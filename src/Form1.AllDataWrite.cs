@@ -261,7 +261,7 @@ namespace PT32USB
                         inBuffer = new byte[nBytes];
                         myDevice.Read(inBuffer, nBytes, ref nBytes);
 
-                        double vyuziti = 0;
+                        double memUsage = 0;
                         // More than 10 bytes is required so that index 10 exists.
                         if (nBytes > 0 && inBuffer[0] == 0xFE && nBytes > 10)
                         {
@@ -280,9 +280,9 @@ namespace PT32USB
                             used = used * 256;
                             used += inBuffer[6];
 
-                            vyuziti = 100 * used;
-                            vyuziti = vyuziti / size;
-                            connectL += usageMemoryText + vyuziti.ToString("F2") + "%";
+                            memUsage = 100 * used;
+                            memUsage = memUsage / size;
+                            connectL += usageMemoryText + memUsage.ToString("F2") + "%";
                         }
                     }
                     //END
@@ -584,7 +584,7 @@ namespace PT32USB
                         inBuffer = new byte[nBytes];
                         myDevice.Read(inBuffer, nBytes, ref nBytes);
 
-                        double vyuziti = 0;
+                        double memUsage = 0;
                         if (nBytes > 0 && inBuffer[0] == 0xFE && nBytes > 10)
                         {
                             int size = inBuffer[8];
@@ -599,9 +599,9 @@ namespace PT32USB
                             used = used * 256;
                             used += inBuffer[6];
 
-                            vyuziti = 100 * used;
-                            vyuziti = vyuziti / size;
-                            connectL += usageMemoryText + vyuziti.ToString("F2") + "%";
+                            memUsage = 100 * used;
+                            memUsage = memUsage / size;
+                            connectL += usageMemoryText + memUsage.ToString("F2") + "%";
                         }
                     }
                     //END
@@ -1344,7 +1344,7 @@ namespace PT32USB
                                     nBytes2 = 128;
                                     Byte[] inBuffer = new byte[nBytes2];
                                     nBytes2 = connectStream.Read(inBuffer, 0, inBuffer.Length);
-                                    double vyuziti = 0;
+                                    double memUsage = 0;
                                     if (nBytes2 > 0 && inBuffer[0] == 0xFE && nBytes2 > 10)
                                     {
                                         int size = inBuffer[8];
@@ -1359,9 +1359,9 @@ namespace PT32USB
                                         used = used * 256;
                                         used += inBuffer[6];
 
-                                        vyuziti = 100 * used;
-                                        vyuziti = vyuziti / size;
-                                        connectL += usageMemoryText + vyuziti.ToString("F2") + "%";
+                                        memUsage = 100 * used;
+                                        memUsage = memUsage / size;
+                                        connectL += usageMemoryText + memUsage.ToString("F2") + "%";
                                     }
                                 }
                                 // On LAN, connectL is published only when the memory query ran.
@@ -1601,9 +1601,9 @@ namespace PT32USB
                                     used = used * 256;
                                     used += inBuffer[6];
 
-                                    double vyuziti = 100 * used;
-                                    vyuziti = vyuziti / size;
-                                    connectL += usageMemoryText + vyuziti.ToString("F2") + "%";
+                                    double memUsage = 100 * used;
+                                    memUsage = memUsage / size;
+                                    connectL += usageMemoryText + memUsage.ToString("F2") + "%";
                                 }
                             }
 
